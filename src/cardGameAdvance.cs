@@ -1,0 +1,180 @@
+using System.Collections.Generic;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Panel for betting on several upcoming draw slots at once; the chosen slots sit in selectedTimes
+/// as short-time strings.
+/// </summary>
+public class cardGameAdvance : MonoBehaviour
+{
+    public timeToggleClass[] timeToogles;
+    public GameObject mainParent;
+    public mainLogicATwo MainLogic;
+    public TMP_InputField selectNums;
+    public Button allButton;
+    public TextMeshProUGUI totalText;
+    public TextMeshProUGUI selectedText;
+
+    public List<string> selectedTimes = new List<string>();
+    int enabledObj;
+
+    private void OnEnable()
+    {
+        enabledObj = 0;
+        System.DateTime tempTotalAmount = MainLogic.dateValue5;
+        int tempTotal = 0;
+        for (int i = 0; i < timeToogles.Length; i++)
+        {
+            timeToogles[i].gameObject.SetActive(false);
+            timeToogles[i].thisToggle.isOn = false;
+            timeToogles[i].thisToggle.interactable = true;
+            timeToogles[i].time.text = "";
+        }
+        // Up to 52 slots from dateValue5, one per 15 minutes, kept only while the hour is 10 to
+        // 21, so 10:00 to 21:45 is 48 slots. The array must hold at least 52 entries.
+        for (int i = 0; i < 52; i++)
+        {
+            Debug.Log(tempTotalAmount.Hour);
+            if (tempTotalAmount.Hour < 22 && tempTotalAmount.Hour > 9)
+            {
+                Debug.Log("df");
+                tempTotal++;
+                timeToogles[i].gameObject.SetActive(true);
+                enabledObj++;
+                // times uses the culture's short-time pattern and is the key matched against
+                // selectedTimes; time.text uses a 12-hour "hh:mm" display.
+                timeToogles[i].times = tempTotalAmount.ToString("t");
+                timeToogles[i].time.text = tempTotalAmount.ToString("hh:mm");
+                if (selectedTimes.Contains(timeToogles[i].times))
+                {
+                    timeToogles[i].thisToggle.isOn = true;
+                }
+
+                // The time only advances inside the in-range branch, so once a slot falls outside
+                // 10 to 21 every remaining pass is skipped.
+                tempTotalAmount = tempTotalAmount.AddMinutes(15);
+            }
+        }
+        totalText.text = "Remaining Draw : " + tempTotal.ToString();
+    }
+
+    public void delect()
+    {
+        // Resets the count of slots shown so later selections treat none as available.
+        enabledObj = 0;
+    }
+    
+
+    public void numSelect()
+    {
+        int temp=0;
+        int.TryParse(selectNums.text, out temp);
+        for (int i = 0; i < timeToogles.Length; i++)
+        {
+            timeToogles[i].thisToggle.isOn = false;
+        }
+        Debug.Log(selectNums.text);
+        // Only counts from 1 to the number of shown slots tick toggles, starting with the earliest
+        // slot; other input leaves all toggles off.
+        if (temp>0 && temp<=enabledObj)
+        {
+
+            for (int i = 0; i < int.Parse(selectNums.text); i++)
+            {
+                timeToogles[i].thisToggle.isOn = true;
+            }
+        }
+
+        if (selectedTimes.Count > 0)
+        {
+            // This total is five times the stake per saved slot, while the other handlers use one
+            // times.
+            MainLogic.betText.text = (MainLogic.betMoneyTarget * selectedTimes.Count * 5f).ToString();
+        }
+        else
+        {
+            MainLogic.betText.text = (MainLogic.betMoneyTarget * 5f).ToString();
+
+        }
+    }
+
+    public void selectAll()
+    {
+        for (int i = 0; i < timeToogles.Length; i++)
+        {
+            timeToogles[i].thisToggle.isOn = true;
+        }
+        // Saves the toggles into selectedTimes only while the count field is hidden; otherwise the
+        // list keeps its earlier contents.
+        if (!selectNums.gameObject.activeInHierarchy)
+        {
+
+            selectedTimes.Clear();
+            for (int i = 0; i < enabledObj; i++)
+            {
+                if (timeToogles[i].thisToggle.interactable && timeToogles[i].thisToggle.isOn)
+                {
+                    selectedTimes.Add(timeToogles[i].times);
+                }
+            }
+            // Zeroing the count means a second call saves nothing until OnEnable runs again.
+            enabledObj = 0;
+
+        }
+
+        if (selectedTimes.Count > 0)
+        {
+            MainLogic.betText.text = (MainLogic.betMoneyTarget * selectedTimes.Count).ToString();
+        }
+        else
+        {
+            MainLogic.betText.text = (MainLogic.betMoneyTarget).ToString();
+
+        }
+    }
+
+    public void clearAll()
+    {
+        Debug.Log("cleared");
+        for (int i = 0; i < timeToogles.Length; i++)
+        {
+            timeToogles[i].thisToggle.isOn = false;
+        }
+        selectedTimes.Clear();
+        selectNums.text = "";
+        MainLogic.betText.text = (MainLogic.betMoneyTarget * selectedTimes.Count).ToString();
+    }
+
+    public void closeAdvancePanel()
+    {
+        // Rebuilds selectedTimes from the visible, ticked toggles, so it stays in step with what
+        // was on screen when the panel closed.
+        selectedTimes.Clear();
+        for (int i = 0; i < timeToogles.Length; i++)
+        {
+            if (timeToogles[i].gameObject.activeInHierarchy && timeToogles[i].thisToggle.interactable && timeToogles[i].thisToggle.isOn)
+            {
+                selectedTimes.Add(timeToogles[i].times);
+            }
+        }
+        enabledObj = 0;
+        if (selectedTimes.Count > 0)
+        {
+            // The bet shown is the stake times the slot count; with no slots it shows one stake.
+            MainLogic.betText.text = (MainLogic.betMoneyTarget * selectedTimes.Count).ToString();
+        }
+        else
+        {
+            MainLogic.betText.text = (MainLogic.betMoneyTarget).ToString();
+
+        }
+        mainParent.SetActive(false);
+    }
+
+    public void openAdvancePanel()
+    {
+        mainParent.SetActive(true);
+    }
+}

@@ -1,0 +1,227 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using TMPro;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+using UnityEngine.Networking;
+using System;
+using System.Text;
+using System.Security;
+using UnityEngine.Android;
+using System.IO;
+
+public class loginID : MonoBehaviour
+{
+    #region variables
+
+    public GameObject exclam;
+    public GameObject updateVersion;
+    public static int sceneBack = 0;
+    public static string logedId, password, sponsorId;
+    public static string networkError;
+    public static float balanceID;
+    public TextMeshProUGUI networkErrortext;
+    public TMP_InputField logId;
+    public TMP_InputField passwordId;
+    public static float recievedpoints, sentPoints;
+    /////Main  URL SECTION//////////
+    public static string url = "http://results-api.example/Home/";
+    public static string urlTwo = "http://ticket-api.example/Home/";
+    public static string urlThree = "http://prefix-api.example/Home/";
+    public static string urlFour = "http://results-api.example/Home/";
+
+    private TextAsset statusBool;
+    public allval allVal;
+
+    public static string imei;
+    public static string deviceName;
+    public static string ram;
+
+    #endregion
+    #region loginToGame
+
+    [System.Serializable]
+    public class Player
+    {
+        public bool Status;
+        public float BALANCE_POINTS;
+        public float recievedPoints;
+        public float sentPoints;
+        public string parentid;
+        public string Message;
+        public string ISACTIVE;
+        public string AgentID;
+        public string version;
+        public string CustomerName;
+        public string CustomerID;
+    }
+
+    [System.Serializable]
+    public class Playerdraw
+    {
+
+        public string drawtime;
+    }
+
+    #endregion
+    [System.Serializable]
+    public class Block
+    {
+        public bool IS_Block;
+    }
+
+    public void Start()
+    {
+        Debug.unityLogger.logEnabled = false;
+        allVal= GameObject.Find("allVal").GetComponent<allval>();
+
+        logId.text = PlayerPrefs.GetString("playerName");
+        networkErrortext.text = networkError;
+        deviceName = SystemInfo.deviceModel;
+        sceneBack = 0;
+        imei = SystemInfo.deviceUniqueIdentifier;
+        ram = SystemInfo.systemMemorySize.ToString();
+
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
+    }
+    public void reportOpen()
+    {
+        SceneManager.LoadScene(2);
+    }
+    public void numKeyboard()
+    {
+        logId.keyboardType = TouchScreenKeyboardType.NumberPad;
+
+    }
+    public void exitFunc()
+    {
+        Application.Quit();
+    }
+    public void EnterFunc()
+    {
+        exclam.SetActive(false);
+        Debug.Log("asff");
+        loginTrig();
+
+        networkError = "";
+    }
+    public void changeTimeZone()
+    {
+        TimeZoneInfo indiaZone = TimeZoneInfo.FindSystemTimeZoneById("India Standard Time");
+        Debug.Log(TimeZoneInfo.ConvertTime(DateTime.Now, indiaZone));
+    }
+    private void loginTrig()
+    {
+        Debug.Log("asff");
+        logedId = logId.text;
+        password = passwordId.text;
+        updateVersion.SetActive(false);
+        if (string.IsNullOrWhiteSpace(logedId) || string.IsNullOrWhiteSpace(password))
+        {
+            Debug.Log("asff");
+            return;
+        }
+        else
+        {
+            Debug.Log("asff");
+            imei = SystemInfo.deviceUniqueIdentifier;
+            ram = SystemInfo.systemMemorySize.ToString();
+            StartCoroutine(logInCall(logedId, password));
+        }
+    }
+
+    IEnumerator logInCall(string userName, string passwordText)
+    {
+        urlFour = "http://results-api.example/Home/";
+        Player resultData = new Player();
+        imei = SystemInfo.deviceUniqueIdentifier;
+        ram= SystemInfo.systemMemorySize.ToString();
+        Debug.Log(urlFour + "LoginClient/?username=" + userName + "&IMEIno=" + imei+"&mobiledesc="+ram);
+        UnityWebRequest www = UnityWebRequest.Get(urlFour + "LoginClient/?username=" + userName + "&password=" + passwordText + "&IMEIno=" + imei + "&mobiledesc=" + ram);
+        yield return www.SendWebRequest();
+        Debug.Log(www.downloadHandler.text);
+        resultData = JsonUtility.FromJson<Player>(www.downloadHandler.text);
+        if (www.error != null)
+        {
+            Debug.Log("Error" + www.error);
+        }
+        else if (resultData.Status == false)
+        {
+            Debug.Log(resultData.Message);
+            logedId = "";
+            exclam.SetActive(true);
+        }
+        else if (resultData.Status)
+        {
+            if (resultData.version == Application.version)
+            {
+                Debug.Log(PlayerPrefs.GetString("playerName"));
+                Debug.Log(logedId);
+                if (PlayerPrefs.GetString("playerName") != logedId)
+                {
+                    Debug.Log("sdda");
+                    try
+                    {
+                        DirectoryInfo printDir = new DirectoryInfo(Application.dataPath + "/printHistory/hockey/");
+                        foreach (FileInfo fila in printDir.GetFiles())
+                        {
+                            fila.Delete();
+                        }
+
+                    }
+                    catch
+                    {
+
+                    }
+                    try
+                    {
+                        DirectoryInfo printDir = new DirectoryInfo(Application.dataPath + "/printHistory/thousand/");
+                        foreach (FileInfo fila in printDir.GetFiles())
+                        {
+                            fila.Delete();
+                        }
+
+                    }
+                    catch
+                    {
+
+                    }
+                    allVal = GameObject.Find("allVal").GetComponent<allval>();
+
+                    allVal.deleteData();
+
+                    PlayerPrefs.DeleteAll();
+                }
+                Debug.Log(www.downloadHandler.text);
+
+                kickStart.mainMoney = resultData.BALANCE_POINTS;
+                sponsorId = resultData.AgentID;
+                password = passwordText;
+                PlayerPrefs.SetString("playerName", logedId);
+                TimeSpan ss = TimeSpan.Parse("07:45");
+                TimeSpan sst = DateTime.Now.TimeOfDay;
+                if (ss > sst) {
+                    SceneManager.LoadScene(4);
+
+                }
+                StartCoroutine(logInSuccess());
+            }
+            else
+            {
+                updateVersion.SetActive(true);
+            }
+
+
+        }
+
+    }
+
+    IEnumerator logInSuccess()
+    {
+        exclam.SetActive(false);
+        yield return new WaitForSeconds(1);
+        SceneManager.LoadScene(1);
+    }
+
+}
