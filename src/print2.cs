@@ -177,7 +177,7 @@ public class print2 : MonoBehaviour
 
         document.NewPage();
       
-        iTextSharp.text.Font font = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
+        iTextSharp.text.Font font = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
         // This paragraph is replaced on the next line before it is added, so the login ID line
         // never reaches the document.
         iTextSharp.text.Paragraph header = new iTextSharp.text.Paragraph(string.Format("                        " + loginID.logedId), font);
@@ -205,7 +205,7 @@ public class print2 : MonoBehaviour
         code128.CodeType = Barcode.EAN13;
         code128.Extended = true;
         // Bar and text colours are both black.
-        iTextSharp.text.Image img = code128.CreateImageWithBarcode(cb, iTextSharp.text.BaseColor.BLACK, iTextSharp.text.BaseColor.BLACK);
+        iTextSharp.text.Image img = code128.CreateImageWithBarcode(cb, iTextSharp.text.BaseColor.Black, iTextSharp.text.BaseColor.Black);
         header = new iTextSharp.text.Paragraph();
         header.Add(new Chunk(img, 0, 0));
         header.Alignment = Element.ALIGN_LEFT;
@@ -227,7 +227,7 @@ public class print2 : MonoBehaviour
         header.Alignment = Element.ALIGN_LEFT;
         document.Add(header);
         
-        iTextSharp.text.Font numFont = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
+        iTextSharp.text.Font numFont = iTextSharp.text.FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
         // Only bets with Money above zero get a line. The different space runs per index try to
         // line up quantities under "Qty" for names of different lengths. Indexes above 9 match no
         // case and add an empty paragraph.

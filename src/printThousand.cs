@@ -226,7 +226,7 @@ public class printThousand : MonoBehaviour
                 doc.NewPage();
 
                 iTextSharp.text.Font fontParagraph = FontFactory.GetFont("Arial", 8, iTextSharp.text.Font.BOLD,
-                    BaseColor.BLACK);
+                    BaseColor.Black);
                 Paragraph ret = new Paragraph(string.Format("                        " + loginID.logedId), fontParagraph);
                 ret.Alignment = Element.ALIGN_LEFT;
 
@@ -282,8 +282,8 @@ public class printThousand : MonoBehaviour
 
                 var i = 0;
                 var j = 0;
-            Font fontTilte = FontFactory.GetFont("Arial", 9, Font.BOLD, BaseColor.BLACK);
-            Font fontPrint = FontFactory.GetFont("Arial", 7, Font.BOLD, BaseColor.BLACK);
+            Font fontTilte = FontFactory.GetFont("Arial", 9, Font.BOLD, BaseColor.Black);
+            Font fontPrint = FontFactory.GetFont("Arial", 7, Font.BOLD, BaseColor.Black);
 
             PdfPTable tablePrint = new PdfPTable(3);
             tablePrint.WidthPercentage = 65;
@@ -424,8 +424,8 @@ public class printThousand : MonoBehaviour
                 code128.StartStopText = false;
                 code128.CodeType = Barcode.EAN13;
                 code128.Extended = true;
-                iTextSharp.text.Image img128 = code128.CreateImageWithBarcode(cb, iTextSharp.text.BaseColor.BLACK,
-                    iTextSharp.text.BaseColor.BLACK);
+                iTextSharp.text.Image img128 = code128.CreateImageWithBarcode(cb, iTextSharp.text.BaseColor.Black,
+                    iTextSharp.text.BaseColor.Black);
                 Paragraph bar = new Paragraph("       ");
                 bar.Add(new Chunk(img128, 0, 0));
                 bar.Alignment = Element.ALIGN_LEFT;
