@@ -176,7 +176,8 @@ namespace UnityEngine
         internal static bool building;
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
-        public static IReadOnlyList<GameObject> Objects => objects;
+        /// <summary>The active objects of the loaded scenes, as a player sees them.</summary>
+        public static IEnumerable<GameObject> Visible => objects.Where(g => g.activeInHierarchy && g.InLoadedScene).ToList();
         public static bool QuitRequested { get; internal set; }
         public static Action<string> OpenedUrl = u => Console.WriteLine("open " + u);
 

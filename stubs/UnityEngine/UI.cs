@@ -99,7 +99,8 @@ namespace TMPro
 
     public class TextMeshProUGUI : Graphic
     {
-        public string text = "";
+        string value = "";
+        public string text { get => value; set => this.value = value ?? ""; }
         public TextMeshProUGUI() { color = Color.black; }
     }
 

@@ -1,0 +1,67 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests;
+
+static class Clock
+{
+    /// <summary>Fixes the local zone so that local time is mid-day, before anything reads the clock.</summary>
+    [ModuleInitializer]
+    internal static void MidDay()
+    {
+        var offset = 12 - DateTime.UtcNow.Hour;
+        Environment.SetEnvironmentVariable("TZ", offset == 0 ? "Etc/GMT" : $"Etc/GMT{(offset > 0 ? "-" : "+")}{Math.Abs(offset)}");
+        TimeZoneInfo.ClearCachedData();
+    }
+}
+
+/// <summary>A fresh player: its own data folder, the server stand-in on a free port, scene 0 loaded.</summary>
+public abstract class Play : IDisposable
+{
+    protected readonly GameServer.Server Server;
+    protected readonly string Data;
+
+    protected Play()
+    {
+        Data = Path.Combine(Path.GetTempPath(), "play-" + Guid.NewGuid().ToString("N"), "Assets");
+        foreach (var game in new[] { "thousand", "hockey", "future", "horse" }) Directory.CreateDirectory(Path.Combine(Data, "printHistory", game));
+        Environment.SetEnvironmentVariable("UNITY_DATA_PATH", Data);
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        Server = GameServer.Server.Start(port);
+        Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + port);
+        Engine.Reset();
+        Example.Scenes.Register();
+        SceneManager.LoadScene(0);
+        Engine.Run(0.2);
+    }
+
+    public void Dispose()
+    {
+        Engine.Reset();
+        Server.Dispose();
+        Directory.Delete(Path.GetDirectoryName(Data), true);
+    }
+
+    protected static void Do(params string[] commands)
+    {
+        foreach (var c in commands) Example.Commands.Run(c);
+    }
+
+    protected static GameObject Find(string path) => Example.Commands.Find(path);
+    protected static T Find<T>(string path) => Find(path).GetComponent<T>();
+    protected static bool Shown(string path) => Engine.Visible.Any(g => Example.Commands.PathOf(g) == path);
+    protected static string Show() => Example.Commands.Show();
+    protected static int Scene => SceneManager.GetActiveScene().buildIndex;
+
+    protected static void Login(string id = "1001", string password = "1234", double wait = 1.5) =>
+        Do($"type login/logId {id}", $"type login/passwordId {password}", "click login/enter", $"wait {wait}");
+}
