@@ -11,6 +11,7 @@ public static partial class Scenes
     public static void Register()
     {
         SceneManager.AddToBuild(0, "login", Login);
+        SceneManager.AddToBuild(1, "thousand", Thousand);
         SceneManager.AddToBuild(4, "closed", Closed);
     }
 

@@ -59,6 +59,33 @@ public static class Ui
         return d;
     }
 
+    /// <summary>Gives every reference that is still empty an object of its own under the component,
+    /// named after the field, as a scene's hierarchy holds one for each; panels named in hidden
+    /// start hidden. Sprites are blank placeholders.</summary>
+    public static T Fill<T>(T c, params string[] hidden) where T : Component
+    {
+        foreach (var f in c.GetType().GetFields().Where(f => f.GetValue(c) == null))
+        {
+            object value = null;
+            if (f.FieldType == typeof(Sprite)) value = new Sprite { name = f.Name };
+            else if (f.FieldType == typeof(GameObject)) value = Obj(f.Name, c.transform, !hidden.Contains(f.Name));
+            else if (f.FieldType == typeof(Transform) || f.FieldType == typeof(RectTransform)) value = Obj(f.Name, c.transform).transform;
+            else if (f.FieldType == typeof(TMP_InputField)) value = Field(f.Name, c.transform);
+            else if (f.FieldType == typeof(Button)) value = Button(f.Name, c.transform);
+            else if (f.FieldType == typeof(TMP_Dropdown)) value = Dropdown(f.Name, c.transform, new string[0]);
+            else if (typeof(Component).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null && f.FieldType.Assembly == typeof(GameObject).Assembly)
+                value = Obj(f.Name, c.transform).AddComponent(f.FieldType);
+            if (value != null) f.SetValue(c, value);
+        }
+        return c;
+    }
+
+    public static TextMeshProUGUI[] Texts(string name, Transform parent, int count)
+    {
+        var group = Obj(name, parent).transform;
+        return Enumerable.Range(0, count).Select(i => Text(i.ToString(), group)).ToArray();
+    }
+
     /// <summary>A prompt that hides itself after a while (disableOnenable), hidden at first.</summary>
     public static GameObject Prompt(string name, Transform parent, string text)
     {

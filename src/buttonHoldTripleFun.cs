@@ -96,7 +96,7 @@ public class buttonHoldTripleFun : MonoBehaviour
         // amount, whether it was parsed or cleared. thousandOpti is then reset.
         if (!funtarget.familytree)
         {
-            funtarget.multipleSelect(currentBet, inputnum);
+            funtarget.multipleSelect(currentBet, thisVal);
             funtarget.thousandOpti = false;
         }
     }

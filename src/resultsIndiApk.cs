@@ -252,9 +252,9 @@ public class resultsIndiApk : MonoBehaviour
             List<string> timesList = new List<string>();
             results.Clear();
             resultsData.Clear();
-            for (int i = 0; i < apiResults.api_result.Length; i+=3)
+            for (int i = 0; i < apiResults.api_result.Length; i+=10)
             {
-                for (int j =i; j < i+3;j++) {
+                for (int j =i; j < i+10;j++) {
                     drawResult += apiResults.api_result[j].result;
                 }
                 string time = DateTime.Parse(apiResults.api_result[i].drawtimeFULL).ToString("hh:mm tt");

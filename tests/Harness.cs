@@ -62,6 +62,25 @@ public abstract class Play : IDisposable
     protected static string Show() => Example.Commands.Show();
     protected static int Scene => SceneManager.GetActiveScene().buildIndex;
 
+    /// <summary>Waits past the next quarter hour when fewer than 30 s remain before it.</summary>
+    protected static void AwayFromDraw()
+    {
+        var now = DateTime.Now;
+        var left = 900 - (now.Minute % 15 * 60 + now.Second + now.Millisecond / 1000.0);
+        if (left < 30) Thread.Sleep(TimeSpan.FromSeconds(left + 1));
+    }
+
+    /// <summary>Logs in and waits for the thousand board to show its draw.</summary>
+    protected void Board()
+    {
+        AwayFromDraw();
+        Login(wait: 2.5);
+        Assert.Equal(1, Scene);
+    }
+
+    protected static string Text(string path) => Find<TMPro.TextMeshProUGUI>(path).text;
+    protected static string Field(string path) => Find<TMPro.TMP_InputField>(path).text;
+
     protected static void Login(string id = "1001", string password = "1234", double wait = 1.5) =>
         Do($"type login/logId {id}", $"type login/passwordId {password}", "click login/enter", $"wait {wait}");
 }

@@ -7,9 +7,11 @@ namespace Tests;
 public class LoginTests : Play
 {
     [Fact]
-    public void GoodLoginKeepsBalanceAgentAndId()
+    public void GoodLoginKeepsBalanceAgentAndIdThenOpensTheBoard()
     {
-        Login();
+        AwayFromDraw();
+        Login(wait: 2);
+        Assert.Equal(1, Scene);
         Assert.Equal(10000f, kickStart.mainMoney);
         Assert.Equal("AG01", loginID.sponsorId);
         Assert.Equal("1001", PlayerPrefs.GetString("playerName"));

@@ -201,7 +201,7 @@ public sealed class Server : IDisposable
                 var date = DateTime.ParseExact(arg("DRAWDATE1"), "yyyy-M-d", CultureInfo.InvariantCulture);
                 var draws = new List<long>();
                 for (var d = Math.Min(latest, DrawOf(date.AddDays(1)) - 1); d >= DrawOf(date); d--) draws.Add(d);
-                return game == Game.Thousand ? draws.SelectMany(ThousandRows) : draws.Select(d => (object)ThreeDRow(d));
+                return game == Game.Thousand ? draws.SelectMany(ThousandRows).Select(r => new { r.result, r.drawtime, r.drawtimeFULL }) : draws.Select(ThreeDRow);
             }
         }
         return null;

@@ -70,9 +70,12 @@ namespace UnityEngine
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
         public Component GetComponent(Type t) => components.FirstOrDefault(c => t.IsInstanceOfType(c));
 
-        public T AddComponent<T>() where T : Component, new()
+        public T AddComponent<T>() where T : Component, new() => (T)AddComponent(typeof(T));
+
+        public Component AddComponent(Type type)
         {
-            var c = new T { gameObject = this };
+            var c = (Component)Activator.CreateInstance(type);
+            c.gameObject = this;
             components.Add(c);
             if (awoken && activeInHierarchy) Engine.Wake(c);
             return c;

@@ -1,0 +1,106 @@
+// The host's part: pieces that the game scenes share, built as the scenes would hold them.
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using static Example.Ui;
+
+namespace Example;
+
+public static partial class Scenes
+{
+    static void AdvancePanel(advanceBet adv)
+    {
+        var slots = Obj("slots", adv.transform).transform;
+        adv.timeToogles = Enumerable.Range(0, 60).Select(i =>
+        {
+            var toggle = Toggle(i.ToString(), slots);
+            var slot = toggle.gameObject.AddComponent<timeToggleClass>();
+            slot.thisToggle = toggle;
+            slot.time = Text("time", toggle.transform);
+            return slot;
+        }).ToArray();
+        adv.selectNums = Field("count", adv.transform, _ => adv.numSelect());
+        adv.outSelectNums = Field("outCount", adv.transform, _ => adv.numSelect());
+        adv.outSelectNums.onSelect.AddListener(_ => adv.onOutSelect());
+        adv.allButton = Button("selectAll", adv.transform, adv.selectAll);
+        Button("clear", adv.transform, adv.clearAll);
+        var close = Button("close", adv.transform, adv.closeAdvancePanel);
+        close.onClick.AddListener(adv.delect);
+        close.onClick.AddListener(adv.closeAdvance);
+        adv.totalText = Text("remaining", adv.transform);
+        adv.selectedText = Text("selected", adv.transform);
+    }
+
+    static void Scan(apiMain api, Transform t)
+    {
+        api.scanNum = Field("scan", t);
+        api.scanNum.onValueChanged.AddListener(_ => api.scanAuto());
+        Button("scanButton", t, api.scanAutotWO);
+        var panel = api.anim = Obj("scanResult", t, false);
+        api.winImage = Add<Image>("image", panel.transform);
+        api.textIm = Add<Image>("status", panel.transform);
+        api.scanText = Text("text", panel.transform);
+        api.winPanel = Obj("win", panel.transform, false);
+        api.ticketInfoText = Obj("info", panel.transform, false);
+        api.winText = Text("numbers", api.ticketInfoText.transform);
+        api.textrect = api.winText.GetComponent<RectTransform>();
+        Button("claim", panel.transform, api.claimPointsFunc);
+        Button("close", panel.transform, api.gifDone);
+    }
+
+    static void Prompts(apiMain api, Transform t)
+    {
+        api.noBalance = Prompt("noBalance", t, "Not enough balance");
+        api.deleteTicket = Prompt("deleted", t, "Ticket deleted");
+        api.advancePrompt = Prompt("advanceRefused", t, "Too little time left for these draws");
+        api.betSentPrompt = Prompt("betSent", t, "Bet placed");
+    }
+
+    static void Leave(thousandmainLogic logic, apiMain api, Transform t)
+    {
+        Button("exit", t, logic.exitFunc);
+        Button("reports", t, api.reports);
+        var games = Obj("games", t).transform;
+        foreach (var game in new[] { "horse", "card", "football" }) Button(game, games, logic.loadOtherGame);
+    }
+
+    /// <summary>The thousand game's results panel (F12) and its resultsIndiApk.</summary>
+    static void ResultsPanel(apiMain api, Transform t)
+    {
+        var panel = api.resultPanel = Obj("resultsPanel", t, false);
+        var p = panel.transform;
+        var r = api.rApk = Add<resultsIndiApk>("resultsIndi", t);
+        r.apimain = api;
+        r.dayContain = api.dayContain = LongMonths;
+        r.month = api.month = Dropdown("month", p, Enumerable.Range(1, 12).Select(m => m.ToString("00")), _ => r.dayAdjust());
+        r.day = api.day = Dropdown("day", p, Enumerable.Range(1, 31).Select(d => d.ToString("00")));
+        r.year = api.year = Dropdown("year", p, Enumerable.Range(22, 9).Select(y => y.ToString()));
+        r.label = api.label = r.day.captionText;
+        r.timeSelect = r.timesDrop = api.timeSelect = api.timesDrop = Dropdown("time", p, new string[0]);
+        r.timeSelectText = api.timeSelectText = r.timeSelect.captionText;
+        r.currentTime = api.currentTime = Text("current", p);
+        r.viewButton = api.viewButton = Button("view", p, r.dateChange);
+        Button("close", p, api.exitResults);
+        r.mainPanel = api.mainPanel = Obj("series", p);
+        for (var i = 0; i < 10; i++) Button(i.ToString(), r.mainPanel.transform, r.indiresultPress);
+        r.indiPanel = api.indiPanel = Obj("history", p, false);
+        var back = Button("back", r.indiPanel.transform, api.currentPanel);
+        back.onClick.AddListener(r.currentPanel);
+        r.indiParent = api.indiParent = Obj("rows", p).transform;
+        r.resultsText = new TextMeshProUGUI[0];
+        var row = Engine.Prefab("result");
+        var magic = row.AddComponent<magicResultPRef>();
+        magic.time = Text("time", row.transform);
+        magic.results = Text("numbers", row.transform);
+        r.resultPref = row;
+        r.indiObj = api.indiObj = SeriesRow();
+    }
+
+    /// <summary>One draw of one series: its time, then a slot for each set.</summary>
+    static GameObject SeriesRow()
+    {
+        var row = Engine.Prefab("draw");
+        row.AddComponent<indiResultsSep>().nums = Enumerable.Range(0, 11).Select(i => Text(i == 0 ? "time" : "set" + (i - 1), row.transform)).ToArray();
+        return row;
+    }
+}
