@@ -803,7 +803,7 @@ public class apiMain : MonoBehaviour
             else
             {
                 var printmen = new DirectoryInfo(Application.dataPath + "/printHistory/thousand/").GetFiles().OrderByDescending(p => p.CreationTime).ToArray();
-                TmainLogic.printObj.path = printmen[0].DirectoryName + "\\" + printmen[0].Name;
+                TmainLogic.printObj.path = printmen[0].DirectoryName + "/" + printmen[0].Name;
                 StartCoroutine(cancelBetAPI(PlayerPrefs.GetString("thousandAdv"), true));
             }
         }
@@ -818,7 +818,7 @@ public class apiMain : MonoBehaviour
             {
                 Debug.Log("ran");
                 var printmen = new DirectoryInfo(Application.dataPath + "/printHistory/hockey/").GetFiles().OrderByDescending(p => p.CreationTime).ToArray();
-                TmainLogic.printObj.path = printmen[0].DirectoryName + "\\" + printmen[0].Name;
+                TmainLogic.printObj.path = printmen[0].DirectoryName + "/" + printmen[0].Name;
                 StartCoroutine(cancelBetAPI(PlayerPrefs.GetString("HocadvBet"), true));
             }
         }
@@ -841,7 +841,7 @@ public class apiMain : MonoBehaviour
             {
                 if (i < printmen.Length)
                 {
-                    TmainLogic.printObj.path = printmen[i].DirectoryName + "\\" + printmen[i].Name;
+                    TmainLogic.printObj.path = printmen[i].DirectoryName + "/" + printmen[i].Name;
                 }
                 if (deleteTicketArray[i].Length > 3 && ((printmen[i].CreationTime - checkTimes1).TotalMinutes < 15))
                 {
@@ -870,7 +870,7 @@ public class apiMain : MonoBehaviour
             {
                 if (i < printmen.Length)
                 {
-                    TmainLogic.printObj.path = printmen[i].DirectoryName + "\\" + printmen[i].Name;
+                    TmainLogic.printObj.path = printmen[i].DirectoryName + "/" + printmen[i].Name;
                 }
 
                 if (deleteTicketArray[i].Length > 3 && (((printmen[i].CreationTime - checkTimes1).TotalMinutes < 15)))

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using TMPro;
@@ -67,7 +68,7 @@ public class printThousand : MonoBehaviour
         var actualCounter = 0;
 
         var lissFile = new List<FileInfo>();
-        foreach (var file in info.GetFiles("*.pdf"))
+        foreach (var file in info.GetFiles("*.pdf").OrderBy(f => f.Name))
         {
             lissFile.Add(file);
             // Files after index no are counted for deletion, so no+1 receipts are kept. Example:
@@ -83,7 +84,7 @@ public class printThousand : MonoBehaviour
         if (counter>0)
         {
            
-            // The first counter files in listing order are the ones deleted.
+            // The first counter files in name order, the oldest tickets, are the ones deleted.
             for (int i = 0; i < counter; i++)
             {
                 lissFile[i].Delete();
@@ -92,7 +93,7 @@ public class printThousand : MonoBehaviour
         }
 
         var listNewFile = new List<FileInfo>(8);
-        foreach (var file in info.GetFiles("*.pdf"))
+        foreach (var file in info.GetFiles("*.pdf").OrderBy(f => f.Name))
         {
             listNewFile.Add(file);
         }
@@ -102,7 +103,7 @@ public class printThousand : MonoBehaviour
        for (int i = listNewFile.Count-1; i >=0 ; i--)
        {
            UnityEngine.Debug.Log(i);
-           reprintObj[counter].dataPath = listNewFile[i].DirectoryName + "\\" + listNewFile[i].Name;
+           reprintObj[counter].dataPath = listNewFile[i].DirectoryName + "/" + listNewFile[i].Name;
            // Receipts already marked as reprinted or deleted through their filename cannot be
            // reprinted again.
            if (listNewFile[i].Name.Contains("rep")||listNewFile[i].Name.Contains("del"))
