@@ -31,6 +31,36 @@ public static partial class Scenes
         adv.selectedText = Text("selected", adv.transform);
     }
 
+    static void PrintPanel(thousandmainLogic logic, apiMain api, Transform t)
+    {
+        var print = Add<printThousand>("print", t);
+        print.wheelrotation = api;
+        print.no = 7;
+        logic.printObj = print;
+        Button("reprintList", t, print.reprint);
+        var panel = logic.reprintObj = print.rePrintObj = Obj("reprints", t, false);
+        print.reprintObj = Enumerable.Range(0, 8).Select(i =>
+        {
+            var row = Button(i.ToString(), panel.transform, print.pathSelect);
+            var r = row.gameObject.AddComponent<rePrintTwelve>();
+            r.button = row;
+            r.textName = Text("name", row.transform);
+            return r;
+        }).ToArray();
+        Button("reprint", panel.transform, print.ReprintButton);
+        Button("view", panel.transform, print.ViewFile);
+        Button("close", panel.transform, print.closePrint);
+        Fill(print);
+    }
+
+    static void Chips(thousandmainLogic logic, Transform t)
+    {
+        var chips = Obj("chips", t).transform;
+        var chipValues = new (string, Action)[] { ("10", logic.tenCoins), ("20", logic.twentyCoins), ("30", logic.thirtyCoins), ("40", logic.fourtyCoins),
+            ("50", logic.fifityCoins), ("70", logic.seventyoins), ("100", logic.hundredCoins), ("500", logic.fiveHundredCoins) };
+        logic.chipHighlights = chipValues.Select(c => Obj("on", Button(c.Item1, chips, c.Item2).transform, false)).ToArray();
+    }
+
     static void Scan(apiMain api, Transform t)
     {
         api.scanNum = Field("scan", t);
@@ -61,7 +91,7 @@ public static partial class Scenes
         Button("exit", t, logic.exitFunc);
         Button("reports", t, api.reports);
         var games = Obj("games", t).transform;
-        foreach (var game in new[] { "horse", "card", "football" }) Button(game, games, logic.loadOtherGame);
+        foreach (var game in new[] { "thousand", "hockey", "horse", "card", "football" }) Button(game, games, logic.loadOtherGame);
     }
 
     /// <summary>The thousand game's results panel (F12) and its resultsIndiApk.</summary>

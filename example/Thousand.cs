@@ -139,10 +139,7 @@ public static partial class Scenes
         logic.fourMult = Toggle("four", factors);
         logic.sixMult = Toggle("six", factors);
         logic.tenMult = Toggle("ten", factors);
-        var chips = Obj("chips", t).transform;
-        var chipValues = new (string, Action)[] { ("10", logic.tenCoins), ("20", logic.twentyCoins), ("30", logic.thirtyCoins), ("40", logic.fourtyCoins),
-            ("50", logic.fifityCoins), ("70", logic.seventyoins), ("100", logic.hundredCoins), ("500", logic.fiveHundredCoins) };
-        logic.chipHighlights = chipValues.Select(c => Obj("on", Button(c.Item1, chips, c.Item2).transform, false)).ToArray();
+        Chips(logic, t);
         Button("even", t, logic.evenButtons);
         Button("odd", t, logic.oddButtons);
         Button("all", t, logic.allButtons);
@@ -161,24 +158,7 @@ public static partial class Scenes
         // Tickets: bet, delete, reprint.
         logic.saveButton = Button("bet", t, api.showList);
         logic.deleteButton = Button("delete", t, api.deleteticket);
-        var print = Add<printThousand>("print", t);
-        print.wheelrotation = api;
-        print.no = 7;
-        logic.printObj = print;
-        Button("reprintList", t, print.reprint);
-        var printPanel = logic.reprintObj = print.rePrintObj = Obj("reprints", t, false);
-        print.reprintObj = Enumerable.Range(0, 8).Select(i =>
-        {
-            var row = Button(i.ToString(), printPanel.transform, print.pathSelect);
-            var r = row.gameObject.AddComponent<rePrintTwelve>();
-            r.button = row;
-            r.textName = Text("name", row.transform);
-            return r;
-        }).ToArray();
-        Button("reprint", printPanel.transform, print.ReprintButton);
-        Button("view", printPanel.transform, print.ViewFile);
-        Button("close", printPanel.transform, print.closePrint);
-        Fill(print);
+        PrintPanel(logic, api, t);
 
         // Advance draws.
         var adv = Add<advanceBet>("advance", t, false);

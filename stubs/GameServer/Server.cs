@@ -71,17 +71,17 @@ public sealed class Server : IDisposable
     /// <summary>A thousand draw: one number "ijxx" for each series i and set j.</summary>
     public static string[] ThousandResult(long draw)
     {
-        var random = new Random((int)(draw * 2));
+        var random = new Random(HashCode.Combine(draw, 1));
         return Enumerable.Range(0, 100).Select(slot => slot.ToString("00") + random.Next(100).ToString("00")).ToArray();
     }
 
     /// <summary>A 3D draw: three digits.</summary>
-    public static string ThreeDResult(long draw) => new Random((int)(draw * 2 + 1)).Next(1000).ToString("000");
+    public static string ThreeDResult(long draw) => new Random(HashCode.Combine(draw, 2)).Next(1000).ToString("000");
 
     /// <summary>The draw's bonus number and its wintype.</summary>
     public static (string number, string wintype) Bonus(Game game, long draw)
     {
-        var random = new Random((int)(draw * 3 + 1));
+        var random = new Random(HashCode.Combine(draw, 3));
         var number = game == Game.Thousand ? ThousandResult(draw)[random.Next(100)] : ThreeDResult(draw);
         return (number, WinTypes[random.Next(3)]);
     }
