@@ -94,36 +94,52 @@ public static partial class Scenes
         foreach (var game in new[] { "thousand", "hockey", "horse", "card", "football" }) Button(game, games, logic.loadOtherGame);
     }
 
-    /// <summary>The thousand game's results panel (F12) and its resultsIndiApk.</summary>
+    /// <summary>The thousand game's results panel (F12), over its resultsIndiApk.</summary>
     static void ResultsPanel(apiMain api, Transform t)
     {
         var panel = api.resultPanel = Obj("resultsPanel", t, false);
         var p = panel.transform;
-        var r = api.rApk = Add<resultsIndiApk>("resultsIndi", t);
+        var r = api.rApk = IndiResults(Add<resultsIndiApk>("resultsIndi", t), p, p);
         r.apimain = api;
-        r.dayContain = api.dayContain = LongMonths;
-        r.month = api.month = Dropdown("month", p, Enumerable.Range(1, 12).Select(m => m.ToString("00")), _ => r.dayAdjust());
-        r.day = api.day = Dropdown("day", p, Enumerable.Range(1, 31).Select(d => d.ToString("00")));
-        r.year = api.year = Dropdown("year", p, Enumerable.Range(22, 9).Select(y => y.ToString()));
-        r.label = api.label = r.day.captionText;
-        r.timeSelect = r.timesDrop = api.timeSelect = api.timesDrop = Dropdown("time", p, new string[0]);
-        r.timeSelectText = api.timeSelectText = r.timeSelect.captionText;
-        r.currentTime = api.currentTime = Text("current", p);
-        r.viewButton = api.viewButton = Button("view", p, r.dateChange);
+        (api.dayContain, api.month, api.day, api.year, api.label) = (r.dayContain, r.month, r.day, r.year, r.label);
+        (api.timeSelect, api.timesDrop, api.timeSelectText, api.currentTime) = (r.timeSelect, r.timesDrop, r.timeSelectText, r.currentTime);
+        (api.viewButton, api.mainPanel, api.indiPanel, api.indiParent, api.indiObj) = (r.viewButton, r.mainPanel, r.indiPanel, r.indiParent, r.indiObj);
+        Find(r.indiPanel, "back").onClick.AddListener(api.currentPanel);
         Button("close", p, api.exitResults);
-        r.mainPanel = api.mainPanel = Obj("series", p);
-        for (var i = 0; i < 10; i++) Button(i.ToString(), r.mainPanel.transform, r.indiresultPress);
-        r.indiPanel = api.indiPanel = Obj("history", p, false);
-        var back = Button("back", r.indiPanel.transform, api.currentPanel);
-        back.onClick.AddListener(r.currentPanel);
-        r.indiParent = api.indiParent = Obj("rows", p).transform;
+    }
+
+    static Button Find(GameObject parent, string name) =>
+        parent.transform.Cast<Transform>().Single(c => c.gameObject.name == name).GetComponent<Button>();
+
+    /// <summary>A resultsIndiApk with its date, draws, series buttons and rows: the dates under
+    /// dates, the rest under panel. Disabled, it starts nothing of its own; others call it.</summary>
+    static resultsIndiApk IndiResults(resultsIndiApk r, Transform dates, Transform panel, Action view = null)
+    {
+        r.enabled = false;
+        r.dayContain = LongMonths;
+        r.month = Dropdown("month", dates, Enumerable.Range(1, 12).Select(m => m.ToString("00")), _ => r.dayAdjust());
+        r.day = Dropdown("day", dates, Enumerable.Range(1, 31).Select(d => d.ToString("00")));
+        r.year = Dropdown("year", dates, Enumerable.Range(22, 9).Select(y => y.ToString()));
+        r.year.value = DateTime.Now.Year - 2022;
+        r.label = r.day.captionText;
+        r.viewButton = Button("view", dates, view ?? r.dateChange);
+        r.mainPanel = Obj("draws", panel);
+        r.timeSelect = r.timesDrop = Dropdown("time", r.mainPanel.transform, new string[0]);
+        r.timeSelectText = r.timeSelect.captionText;
+        r.currentTime = Text("current", r.mainPanel.transform);
+        var series = Obj("series", panel).transform;
+        for (var i = 0; i < 10; i++) Button(i.ToString(), series, r.indiresultPress);
+        r.indiPanel = Obj("history", panel, false);
+        Button("back", r.indiPanel.transform, r.currentPanel);
+        r.indiParent = Obj("rows", panel).transform;
         r.resultsText = new TextMeshProUGUI[0];
         var row = Engine.Prefab("result");
         var magic = row.AddComponent<magicResultPRef>();
         magic.time = Text("time", row.transform);
         magic.results = Text("numbers", row.transform);
         r.resultPref = row;
-        r.indiObj = api.indiObj = SeriesRow();
+        r.indiObj = SeriesRow();
+        return r;
     }
 
     /// <summary>One draw of one series: its time, then a slot for each set.</summary>

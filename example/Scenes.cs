@@ -12,6 +12,7 @@ public static partial class Scenes
     {
         SceneManager.AddToBuild(0, "login", Login);
         SceneManager.AddToBuild(1, "thousand", Thousand);
+        SceneManager.AddToBuild(2, "results", Results);
         SceneManager.AddToBuild(3, "hockey", Hockey);
         SceneManager.AddToBuild(4, "closed", Closed);
     }

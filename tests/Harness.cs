@@ -58,6 +58,13 @@ public abstract class Play : IDisposable
 
     protected static GameObject Find(string path) => Example.Commands.Find(path);
     protected static T Find<T>(string path) => Find(path).GetComponent<T>();
+    /// <summary>Runs frames until the condition holds, for at most ten seconds.</summary>
+    protected static void Until(Func<bool> condition)
+    {
+        var end = DateTime.UtcNow.AddSeconds(10);
+        while (!condition() && DateTime.UtcNow < end) Engine.Run(0.05);
+    }
+
     protected static bool Shown(string path) => Engine.Visible.Any(g => Example.Commands.PathOf(g) == path);
     protected static string Show() => Example.Commands.Show();
     protected static int Scene => SceneManager.GetActiveScene().buildIndex;

@@ -58,5 +58,7 @@ public class LoginTests : Play
         Assert.Equal(TouchScreenKeyboardType.NumberPad, Find<TMP_InputField>("login/logId").keyboardType);
         Do("click login/indiaTime", "click login/exit");
         Assert.True(Engine.QuitRequested);
+        Do("click login/reports");
+        Assert.Equal(2, Scene);
     }
 }

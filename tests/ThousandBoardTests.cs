@@ -211,6 +211,9 @@ public class ThousandBoardTests : Play
         Assert.True(Find<Button>("thousand/hide/1").interactable);
         Do("click thousand/exit");
         Assert.Equal(0, Scene);
+        Board();
+        Do("click thousand/reports");
+        Assert.Equal(2, Scene);
     }
 
     [Fact]

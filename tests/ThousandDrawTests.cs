@@ -82,9 +82,11 @@ public class ThousandDrawTests : Play
     public void ResultsPanelTodayAnotherDateSeriesHistoryAndMonths()
     {
         Board();
-        Do("wait 4", "key F12", "wait 4");
+        Do("key F12");
+        var count = Draw - GameServer.Server.DrawOf(Server.Now.Date) + 1;
+        Until(() => Find("thousand/resultsPanel/rows").transform.Cast<Transform>().Count() == count);
         var rows = Find("thousand/resultsPanel/rows").transform.Cast<Transform>().Select(r => r.GetComponent<magicResultPRef>()).ToList();
-        Assert.Equal(Draw - GameServer.Server.DrawOf(Server.Now.Date) + 1, rows.Count);
+        Assert.Equal(count, rows.Count);
         Assert.Equal(GameServer.Server.DrawTime(Draw).ToString("hh:mm tt"), rows[0].time.text);
         var result = GameServer.Server.ThousandResult(Draw);
         var bonus = GameServer.Server.Bonus(GameServer.Game.Thousand, Draw);
@@ -92,18 +94,18 @@ public class ThousandDrawTests : Play
         Assert.All(result, n => Assert.Contains(n, rows[0].results.text));
 
         Do("click thousand/resultsPanel/series/3");
-        Assert.False(Shown("thousand/resultsPanel/series"));
+        Assert.False(Shown("thousand/resultsPanel/draws"));
         var history = Find("thousand/resultsPanel/rows").transform.Cast<Transform>().Select(r => r.GetComponent<indiResultsSep>()).ToList();
         Assert.Equal(rows.Count, history.Count);
         Assert.Equal("  " + rows[0].time.text, history[0].nums[0].text);
         Assert.Equal(result.Skip(30).Take(10), history[0].nums.Skip(1).Select(n => n.text));
         Do("click thousand/resultsPanel/history/back");
-        Assert.True(Shown("thousand/resultsPanel/series/3"));
+        Assert.True(Shown("thousand/resultsPanel/draws"));
 
         var yesterday = Server.Now.Date.AddDays(-1);
         Do($"pick thousand/resultsPanel/month {yesterday.Month - 1}", $"pick thousand/resultsPanel/day {yesterday.Day - 1}", "click thousand/resultsPanel/view", "wait 2");
-        Assert.Equal(96, Find("thousand/resultsPanel/time").GetComponent<TMP_Dropdown>().options.Count);
-        Assert.Equal("11:45 PM", Text("thousand/resultsPanel/current"));
+        Assert.Equal(96, Find("thousand/resultsPanel/draws/time").GetComponent<TMP_Dropdown>().options.Count);
+        Assert.Equal("11:45 PM", Text("thousand/resultsPanel/draws/current"));
 
         Do("pick thousand/resultsPanel/month 1");
         Assert.Equal(29, Find<TMP_Dropdown>("thousand/resultsPanel/day").options.Count);

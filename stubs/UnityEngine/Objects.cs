@@ -187,8 +187,10 @@ namespace UnityEngine
         internal static IEnumerable<GameObject> Tree(GameObject g) =>
             new[] { g }.Concat(g.transform.children.SelectMany(c => Tree(c.gameObject)));
 
-        static IEnumerable<MonoBehaviour> Live => objects.ToList().Where(g => g.activeInHierarchy && g.awoken)
-            .SelectMany(g => g.components.OfType<MonoBehaviour>().ToList()).Where(b => b.enabled && b);
+        static IEnumerable<MonoBehaviour> Awake => objects.ToList().Where(g => g.activeInHierarchy && g.awoken)
+            .SelectMany(g => g.components.OfType<MonoBehaviour>().ToList());
+
+        static IEnumerable<MonoBehaviour> Live => Awake.Where(b => b.enabled && b);
 
         /// <summary>Makes a template object, outside every scene, to be instantiated.</summary>
         public static GameObject Prefab(string name)
@@ -347,7 +349,8 @@ namespace UnityEngine
                 Call(b, "Start");
             }
             foreach (var b in Live.Where(b => b.started).ToList()) if (b && b.enabled && b.gameObject.activeInHierarchy) Call(b, "Update");
-            foreach (var b in Live.ToList())
+            // Coroutines and Invokes go on while a behaviour is disabled; they stop with its object.
+            foreach (var b in Awake.Where(b => b).ToList())
             {
                 foreach (var c in b.routines.ToList()) Step(b, c);
                 foreach (var inv in b.invokes.Where(i => i.at <= Time.time).ToList())
