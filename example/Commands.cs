@@ -68,6 +68,8 @@ public static class Commands
             else if (g.GetComponent<Button>() is Button b) state = "[button" + (b.interactable ? "]" : " off]");
             else if (g.GetComponent<Toggle>() is Toggle t) state = (t.isOn ? "[x]" : "[ ]") + (t.interactable ? "" : " off");
             else if (g.GetComponent<TMP_Dropdown>() is TMP_Dropdown d) state = $"[pick {d.value} \"{(d.value < d.options.Count ? d.options[d.value].text : "")}\"]";
+            else if (g.GetComponent<Camera>() is Camera c) state = c.enabled ? "[camera on]" : "[camera off]";
+            else if (g.GetComponent<Image>() is Image i && i.sprite) state = $"[image {i.sprite.name}]";
             else if (g.GetComponent<TextMeshProUGUI>() is TextMeshProUGUI l && l.text.Length > 0) state = $"\"{l.text}\"" + (l.color.Equals(Color.black) ? "" : " " + l.color);
             if (state != null) text.AppendLine(PathOf(g) + "  " + state);
         }

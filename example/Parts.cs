@@ -10,15 +10,7 @@ public static partial class Scenes
 {
     static void AdvancePanel(advanceBet adv)
     {
-        var slots = Obj("slots", adv.transform).transform;
-        adv.timeToogles = Enumerable.Range(0, 60).Select(i =>
-        {
-            var toggle = Toggle(i.ToString(), slots);
-            var slot = toggle.gameObject.AddComponent<timeToggleClass>();
-            slot.thisToggle = toggle;
-            slot.time = Text("time", toggle.transform);
-            return slot;
-        }).ToArray();
+        adv.timeToogles = Slots(adv.transform);
         adv.selectNums = Field("count", adv.transform, _ => adv.numSelect());
         adv.outSelectNums = Field("outCount", adv.transform, _ => adv.numSelect());
         adv.outSelectNums.onSelect.AddListener(_ => adv.onOutSelect());
@@ -59,6 +51,20 @@ public static partial class Scenes
         var chipValues = new (string, Action)[] { ("10", logic.tenCoins), ("20", logic.twentyCoins), ("30", logic.thirtyCoins), ("40", logic.fourtyCoins),
             ("50", logic.fifityCoins), ("70", logic.seventyoins), ("100", logic.hundredCoins), ("500", logic.fiveHundredCoins) };
         logic.chipHighlights = chipValues.Select(c => Obj("on", Button(c.Item1, chips, c.Item2).transform, false)).ToArray();
+    }
+
+    /// <summary>The draw-slot toggles of an advance-draws panel.</summary>
+    static timeToggleClass[] Slots(Transform panel)
+    {
+        var slots = Obj("slots", panel).transform;
+        return Enumerable.Range(0, 60).Select(i =>
+        {
+            var toggle = Toggle(i.ToString(), slots);
+            var slot = toggle.gameObject.AddComponent<timeToggleClass>();
+            slot.thisToggle = toggle;
+            slot.time = Text("time", toggle.transform);
+            return slot;
+        }).ToArray();
     }
 
     static void Scan(apiMain api, Transform t)

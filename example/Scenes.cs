@@ -15,6 +15,9 @@ public static partial class Scenes
         SceneManager.AddToBuild(2, "results", Results);
         SceneManager.AddToBuild(3, "hockey", Hockey);
         SceneManager.AddToBuild(4, "closed", Closed);
+        SceneManager.AddToBuild(5, "horse", Horse);
+        SceneManager.AddToBuild(6, "card", Card);
+        SceneManager.AddToBuild(7, "football", Football);
     }
 
     static void Login()
