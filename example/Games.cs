@@ -21,17 +21,7 @@ public static partial class Scenes
         print.wheelrotation = logic;
         Button("reprintList", t, print.reprint);
         var panel = logic.reprintObj = Obj("reprints", t);
-        print.reprintObj = Enumerable.Range(0, 8).Select(i =>
-        {
-            var row = Button(i.ToString(), panel.transform, print.pathSelect);
-            var r = row.gameObject.AddComponent<rePrintTwelve>();
-            r.button = row;
-            r.textName = Text("name", row.transform);
-            return r;
-        }).ToArray();
-        Button("reprint", panel.transform, print.ReprintButton);
-        Button("view", panel.transform, print.ViewFile);
-        Button("close", panel.transform, print.closePrint);
+        print.reprintObj = ReprintRows(panel.transform, print.pathSelect, print.ReprintButton, print.ViewFile, print.closePrint);
 
         var race = Add<raceMain>("race", t, false);
         race.mainlogic = logic;

@@ -81,15 +81,7 @@ public static partial class Scenes
         }
 
         // Tickets, advance draws, scanning and the results.
-        logic.saveButton = Button("bet", t, api.showList);
-        logic.deleteButton = Button("delete", t, api.deleteticket);
-        PrintPanel(logic, api, t);
-        var adv = Add<advanceBet>("advance", t, false);
-        adv.MainLogic = logic;
-        adv.mainParent = logic.advanceObj = adv.gameObject;
-        api.advancebet = adv;
-        AdvancePanel(adv);
-        Button("advanceOpen", t, logic.advancedBetFunc).onClick.AddListener(adv.openAdvancePanel);
+        Tickets(logic, api, t);
         api.timetext = Text("timer", t);
         api.nextDrawText = Text("nextDraw", t);
         api.lastdraw = Text("lastDraw", t);
@@ -106,18 +98,13 @@ public static partial class Scenes
         var panel = api.resultPanel = Obj("resultsPanel", t, false);
         var p = panel.transform;
         api.dayContain = LongMonths;
-        api.month = Dropdown("month", p, Enumerable.Range(1, 12).Select(m => m.ToString("00")), _ => api.dayAdjust());
-        api.day = Dropdown("day", p, Enumerable.Range(1, 31).Select(d => d.ToString("00")));
-        api.year = Dropdown("year", p, Enumerable.Range(22, 9).Select(y => y.ToString()));
-        api.year.value = DateTime.Now.Year - 2022;
+        (api.month, api.day, api.year) = Dates(p, api.dayAdjust);
         api.label = api.day.captionText;
         api.viewButton = Button("view", p, api.dateChange);
         Button("close", p, api.exitResults);
         api.dateClear = Text("date", p);
         api.indiParent = Obj("rows", p).transform;
-        var row = Engine.Prefab("draw");
-        row.AddComponent<indiResultsSepOne>().nums = Text("text", row.transform);
-        api.indiObj = row;
+        api.indiObj = DrawRow();
         var hide = Obj("hide", t).transform;
         api.hideButtons = Enumerable.Range(0, 3).Select(i => Button(i.ToString(), hide, api.hide)).ToArray();
         Leave(logic, api, t);

@@ -23,26 +23,61 @@ public static partial class Scenes
         adv.selectedText = Text("selected", adv.transform);
     }
 
-    static void PrintPanel(thousandmainLogic logic, apiMain api, Transform t)
+    /// <summary>The ticket buttons, the reprint panel and the advance-draws panel of a game scene.</summary>
+    static void Tickets(thousandmainLogic logic, apiMain api, Transform t)
     {
+        logic.saveButton = Button("bet", t, api.showList);
+        logic.deleteButton = Button("delete", t, api.deleteticket);
         var print = Add<printThousand>("print", t);
         print.wheelrotation = api;
         print.no = 7;
         logic.printObj = print;
         Button("reprintList", t, print.reprint);
         var panel = logic.reprintObj = print.rePrintObj = Obj("reprints", t, false);
-        print.reprintObj = Enumerable.Range(0, 8).Select(i =>
+        print.reprintObj = ReprintRows(panel.transform, print.pathSelect, print.ReprintButton, print.ViewFile, print.closePrint);
+        Fill(print);
+
+        var adv = Add<advanceBet>("advance", t, false);
+        adv.MainLogic = logic;
+        adv.mainParent = logic.advanceObj = adv.gameObject;
+        api.advancebet = adv;
+        AdvancePanel(adv);
+        Button("advanceOpen", t, logic.advancedBetFunc).onClick.AddListener(adv.openAdvancePanel);
+    }
+
+    /// <summary>The eight rows of a reprint list and its buttons.</summary>
+    static rePrintTwelve[] ReprintRows(Transform panel, Action select, Action reprint, Action view, Action close)
+    {
+        var rows = Enumerable.Range(0, 8).Select(i =>
         {
-            var row = Button(i.ToString(), panel.transform, print.pathSelect);
+            var row = Button(i.ToString(), panel, select);
             var r = row.gameObject.AddComponent<rePrintTwelve>();
             r.button = row;
             r.textName = Text("name", row.transform);
             return r;
         }).ToArray();
-        Button("reprint", panel.transform, print.ReprintButton);
-        Button("view", panel.transform, print.ViewFile);
-        Button("close", panel.transform, print.closePrint);
-        Fill(print);
+        Button("reprint", panel, reprint);
+        Button("view", panel, view);
+        Button("close", panel, close);
+        return rows;
+    }
+
+    /// <summary>The date dropdowns of a results panel; the year shows the current one.</summary>
+    static (TMP_Dropdown month, TMP_Dropdown day, TMP_Dropdown year) Dates(Transform p, Action monthChanged)
+    {
+        var month = Dropdown("month", p, Enumerable.Range(1, 12).Select(m => m.ToString("00")), _ => monthChanged());
+        var day = Dropdown("day", p, Enumerable.Range(1, 31).Select(d => d.ToString("00")));
+        var year = Dropdown("year", p, Enumerable.Range(22, 9).Select(y => y.ToString()));
+        year.value = DateTime.Now.Year - 2022;
+        return (month, day, year);
+    }
+
+    /// <summary>One 3D draw in a results list.</summary>
+    static GameObject DrawRow()
+    {
+        var row = Engine.Prefab("draw");
+        row.AddComponent<indiResultsSepOne>().nums = Text("text", row.transform);
+        return row;
     }
 
     static void Chips(thousandmainLogic logic, Transform t)
@@ -123,10 +158,7 @@ public static partial class Scenes
     {
         r.enabled = false;
         r.dayContain = LongMonths;
-        r.month = Dropdown("month", dates, Enumerable.Range(1, 12).Select(m => m.ToString("00")), _ => r.dayAdjust());
-        r.day = Dropdown("day", dates, Enumerable.Range(1, 31).Select(d => d.ToString("00")));
-        r.year = Dropdown("year", dates, Enumerable.Range(22, 9).Select(y => y.ToString()));
-        r.year.value = DateTime.Now.Year - 2022;
+        (r.month, r.day, r.year) = Dates(dates, r.dayAdjust);
         r.label = r.day.captionText;
         r.viewButton = Button("view", dates, view ?? r.dateChange);
         r.mainPanel = Obj("draws", panel);

@@ -27,9 +27,7 @@ public static partial class Scenes
         results.games[0].interactable = false;
         results.parents = new[] { thousand, threeD };
         results.formParents = new[] { r.indiParent, Obj("rows", threeD.transform).transform };
-        var row = Engine.Prefab("draw");
-        row.AddComponent<indiResultsSepOne>().nums = Text("text", row.transform);
-        results.hockeyPref = row;
+        results.hockeyPref = DrawRow();
         Fill(results);
     }
 }

@@ -155,18 +155,8 @@ public static partial class Scenes
         Button("cancelBets", t, logic.cancelBetRight);
         Button("cancelSaved", t, logic.cancelbetClear);
 
-        // Tickets: bet, delete, reprint.
-        logic.saveButton = Button("bet", t, api.showList);
-        logic.deleteButton = Button("delete", t, api.deleteticket);
-        PrintPanel(logic, api, t);
-
-        // Advance draws.
-        var adv = Add<advanceBet>("advance", t, false);
-        adv.MainLogic = logic;
-        adv.mainParent = logic.advanceObj = adv.gameObject;
-        api.advancebet = adv;
-        AdvancePanel(adv);
-        Button("advanceOpen", t, logic.advancedBetFunc).onClick.AddListener(adv.openAdvancePanel);
+        // Tickets, reprints and advance draws.
+        Tickets(logic, api, t);
 
         // The draw, the balance and the results.
         api.mainMoneyText = logic.mainmoneyText;

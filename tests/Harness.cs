@@ -39,6 +39,7 @@ public abstract class Play : IDisposable
         Server = GameServer.Server.Start(port);
         Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + port);
         Engine.Reset();
+        loginID.url = "http://results-api.example/Home/";
         Example.Scenes.Register();
         SceneManager.LoadScene(0);
         Engine.Run(0.2);
@@ -51,9 +52,15 @@ public abstract class Play : IDisposable
         Directory.Delete(Path.GetDirectoryName(Data), true);
     }
 
+    /// <summary>Runs the commands; after a bet or a delete, waits until the board is free again.</summary>
     protected static void Do(params string[] commands)
     {
-        foreach (var c in commands) Example.Commands.Run(c);
+        foreach (var c in commands)
+        {
+            Example.Commands.Run(c);
+            if (c is "key F6" or "key F8" or "click hockey/bet" or "click hockey/delete")
+                Until(() => Engine.Visible.All(g => g.name != "touchDisable") && Engine.Visible.All(g => g.name != "bet" || g.GetComponent<UnityEngine.UI.Button>().interactable));
+        }
     }
 
     protected static GameObject Find(string path) => Example.Commands.Find(path);

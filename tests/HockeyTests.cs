@@ -65,7 +65,7 @@ public class HockeyTests : Play
     public void PlaceDeleteAndReprintTickets()
     {
         Hockey();
-        Do("type hockey/entries/0 123", "type hockey/ranges/6 10", "type hockey/ranges/7 11", "click hockey/bet", "wait 1.5");
+        Do("type hockey/entries/0 123", "type hockey/ranges/6 10", "type hockey/ranges/7 11", "click hockey/bet", "wait 0.5");
         var ticket = Assert.Single(Server.Tickets.Values);
         Assert.Equal(new[] { ("123", "STR"), ("123", "BOX"), ("12", "FP"), ("23", "BP"), ("13", "SP"), ("10", "BP"), ("11", "BP") }, ticket.Bets.Select(b => (b.number, b.kind)));
         Assert.Equal(9930, Server.UserOf("1001").balance);
@@ -76,7 +76,7 @@ public class HockeyTests : Play
         Assert.Contains("(BP 11    10)", page);
         Assert.Equal("", Field("hockey/entries/0"));
 
-        Do("click hockey/delete", "wait 1.5");
+        Do("click hockey/delete", "wait 0.5");
         Assert.Equal(10000, Server.UserOf("1001").balance);
         Assert.EndsWith("deleted.pdf", Assert.Single(Directory.GetFiles(Folder, "*.pdf")));
         Do("click hockey/reprintList");
@@ -95,7 +95,7 @@ public class HockeyTests : Play
     {
         Hockey();
         var digits = GameServer.Server.ThreeDResult(Draw + 1);
-        Do($"type hockey/entries/10 {digits}", $"type hockey/entries/30 {digits[..2]}", "type hockey/entries/40 " + (digits[1] == '9' ? "0" : "9") + digits[2], "click hockey/bet", "wait 1.5");
+        Do($"type hockey/entries/10 {digits}", $"type hockey/entries/30 {digits[..2]}", "type hockey/entries/40 " + (digits[1] == '9' ? "0" : "9") + digits[2], "click hockey/bet", "wait 0.5");
         var ticket = Text("hockey/lastTicket");
         Do($"type hockey/scan 15D{ticket}", "wait 0.5");
         Assert.Equal("notDeclared", Api.winImage.sprite.name);

@@ -22,7 +22,8 @@ public class ThousandDrawTests : Play
         Assert.True(Shown("thousand/touchDisable"));
         Assert.Equal("0", Text("thousand/total"));
         Assert.Empty(Find<thousandmainLogic>("thousand/logic").betvalue);
-        Do("key F5", "key F6", "wait 0.2");
+        Example.Commands.Run("key F6");
+        Do("key F5", "wait 0.2");
         Assert.Empty(Server.Tickets);
 
         Server.MoveClock(TimeSpan.FromMinutes(15));
@@ -41,11 +42,11 @@ public class ThousandDrawTests : Play
         Board();
         var winning = GameServer.Server.ThousandResult(Draw + 1)[10].Substring(2);
         var losing = ((int.Parse(winning) + 1) % 100).ToString();
-        Do($"type thousand/board/{int.Parse(winning) / 10 * 11 + int.Parse(winning) % 10} 5", "key F6", "wait 1.5");
+        Do($"type thousand/board/{int.Parse(winning) / 10 * 11 + int.Parse(winning) % 10} 5", "key F6", "wait 0.5");
         var won = Text("thousand/lastTicket");
-        Do($"type thousand/board/{int.Parse(losing) / 10 * 11 + int.Parse(losing) % 10} 5", "key F6", "wait 1.5");
+        Do($"type thousand/board/{int.Parse(losing) / 10 * 11 + int.Parse(losing) % 10} 5", "key F6", "wait 0.5");
         var lost = Text("thousand/lastTicket");
-        Do("type thousand/board/0 5", "key F6", "wait 1.5", "key F8", "wait 1.5");
+        Do("type thousand/board/0 5", "key F6", "wait 0.5", "key F8", "wait 0.5");
         var cancelled = Text("thousand/lastTicket");
 
         Do($"type thousand/scan 15M{won}", "wait 0.5");

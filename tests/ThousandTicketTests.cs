@@ -16,7 +16,7 @@ public class ThousandTicketTests : Play
     public void PlaceBetSavesTicketDebitsAndWritesReceipt()
     {
         Board();
-        Do("type thousand/board/0 10", "type thousand/board/12 5", "key F6", "wait 1.5");
+        Do("type thousand/board/0 10", "type thousand/board/12 5", "key F6", "wait 0.5");
         var ticket = Assert.Single(Server.Tickets.Values);
         var next = GameServer.Server.DrawTime(GameServer.Server.DrawOf(Server.Now) + 1);
         Assert.Equal(next, GameServer.Server.DrawTime(ticket.Draw));
@@ -61,16 +61,16 @@ public class ThousandTicketTests : Play
     public void DeleteRefundsAndRenamesTheReceiptUntilTheDraw()
     {
         Board();
-        Do("type thousand/board/0 10", "key F6", "wait 1.5", "key F8", "wait 1.5");
+        Do("type thousand/board/0 10", "key F6", "wait 0.5", "key F8", "wait 0.5");
         Assert.Equal(10000, Balance);
         Assert.Equal("10000", Text("thousand/balance"));
         Assert.EndsWith("  deleted.pdf", Assert.Single(Receipts));
         Assert.True(Server.Tickets.Values.Single().Cancelled);
         Assert.True(Shown("thousand/deleted"));
 
-        Do("type thousand/board/0 10", "key F6", "wait 1.5");
+        Do("type thousand/board/0 10", "key F6", "wait 0.5");
         Server.MoveClock(TimeSpan.FromMinutes(15));
-        Do("key F8", "wait 1.5");
+        Do("key F8", "wait 0.5");
         Assert.Equal(9980, Balance);
         Assert.Equal("9980", Text("thousand/balance"));
         Assert.Single(Receipts, n => !n.Contains("deleted"));
@@ -82,7 +82,7 @@ public class ThousandTicketTests : Play
         Board();
         for (var i = 0; i < 9; i++) File.WriteAllText(Path.Combine(Folder, $"10000000{i}(10_15(20(.pdf"), "");
         File.Move(Path.Combine(Folder, "100000007(10_15(20(.pdf"), Path.Combine(Folder, "100000007(10_15(20(     reprinted.pdf"));
-        Do("type thousand/board/0 10", "key F6", "wait 1.5", "key F8", "wait 1.5", "key F9", "wait 0.2");
+        Do("type thousand/board/0 10", "key F6", "wait 0.5", "key F8", "wait 0.5", "key F9", "wait 0.2");
         Assert.Equal(8, Receipts.Length);
         Assert.DoesNotContain("100000000(10_15(20(.pdf", Receipts);
         Assert.DoesNotContain("100000001(10_15(20(.pdf", Receipts);
