@@ -13,9 +13,14 @@ static class Clock
 {
     /// <summary>Fixes the local zone so that local time is mid-day, before anything reads the clock.</summary>
     [ModuleInitializer]
-    internal static void MidDay()
+    internal static void MidDay() => At(12);
+
+    /// <summary>Sets the local zone so that local time is in the given hour.</summary>
+    internal static void At(int hour)
     {
-        var offset = 12 - DateTime.UtcNow.Hour;
+        var offset = hour - DateTime.UtcNow.Hour;
+        if (offset < -12) offset += 24;
+        if (offset > 14) offset -= 24;
         Environment.SetEnvironmentVariable("TZ", offset == 0 ? "Etc/GMT" : $"Etc/GMT{(offset > 0 ? "-" : "+")}{Math.Abs(offset)}");
         TimeZoneInfo.ClearCachedData();
     }

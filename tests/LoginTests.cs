@@ -18,6 +18,18 @@ public class LoginTests : Play
     }
 
     [Fact]
+    public void BeforeTheFirstDrawTheClosedScreenShows()
+    {
+        Clock.At(6);
+        try
+        {
+            Login(wait: 2);
+            Assert.Equal(4, Scene);
+        }
+        finally { Clock.At(12); }
+    }
+
+    [Fact]
     public void RefusedLogins()
     {
         Login("1001", "wrong", 1);
