@@ -10,6 +10,8 @@ public static partial class Scenes
 {
     public static void Register()
     {
+        // The receipt folders, as a player's installed data folder holds them; a new user's login empties two of them.
+        foreach (var game in new[] { "thousand", "hockey", "future", "horse" }) Directory.CreateDirectory(Path.Combine(Application.dataPath, "printHistory", game));
         SceneManager.AddToBuild(0, "login", Login);
         SceneManager.AddToBuild(1, "thousand", Thousand);
         SceneManager.AddToBuild(2, "results", Results);

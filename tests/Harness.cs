@@ -35,7 +35,6 @@ public abstract class Play : IDisposable
     protected Play()
     {
         Data = Path.Combine(Path.GetTempPath(), "play-" + Guid.NewGuid().ToString("N"), "Assets");
-        foreach (var game in new[] { "thousand", "hockey", "future", "horse" }) Directory.CreateDirectory(Path.Combine(Data, "printHistory", game));
         Environment.SetEnvironmentVariable("UNITY_DATA_PATH", Data);
         var probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
