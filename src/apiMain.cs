@@ -473,7 +473,7 @@ public class apiMain : MonoBehaviour
                         pString += entry.Key + ",";
                         infoTosend += entry.Value.ToString() + ",";
                         int alpha = TmainLogic.alphaNames.IndexOf(entry.Key[0].ToString());
-                        if (alpha < 9)
+                        if (alpha < 10)
                         {
                             aNames = "0" + alpha.ToString() + entry.Key.Substring(entry.Key.Length - 2);
                         }
@@ -920,6 +920,11 @@ public class apiMain : MonoBehaviour
             Debug.Log(loginID.url + "Fun_sp_update_ticket_desktop/?ticketnumber=" + sendTic + "&retailerid=" + loginID.logedId);
             UnityWebRequest www = UnityWebRequest.Get(loginID.url + "Fun_sp_update_ticket_desktop/?ticketnumber=" + sendTic + "&retailerid=" + loginID.logedId);
             yield return www.SendWebRequest();
+            if (www.error != null)
+            {
+                youWin = true;
+                yield break;
+            }
 
             string wrapjson = "{\"Get_ClaimDetails_Result\":" + www.downloadHandler.text + "}";
 
@@ -939,6 +944,11 @@ public class apiMain : MonoBehaviour
             Debug.Log(sendTic);
             UnityWebRequest www = UnityWebRequest.Get(loginID.url + "Fun_sp_update_ticket/?ticketnumber=" + sendTic + "&retailerid=" + loginID.logedId);
             yield return www.SendWebRequest();
+            if (www.error != null)
+            {
+                youWin = true;
+                yield break;
+            }
 
             string wrapjson = "{\"Get_ClaimDetails_Result\":" + www.downloadHandler.text + "}";
 
@@ -974,7 +984,7 @@ public class apiMain : MonoBehaviour
     IEnumerator balanceAPI()
     {
         balanceclassArray reqArray = new balanceclassArray();
-        UnityWebRequest www = UnityWebRequest.Get(loginID.url + "GetSP_GET_POINT_BALANCE/?username=" + loginID.logedId);
+        using UnityWebRequest www = UnityWebRequest.Get(loginID.url + "GetSP_GET_POINT_BALANCE/?username=" + loginID.logedId);
         Debug.Log(loginID.url + "GetSP_GET_POINT_BALANCE/?username=" + loginID.logedId);
         www.timeout = 10;
         yield return www.SendWebRequest();
@@ -1030,7 +1040,7 @@ public class apiMain : MonoBehaviour
     {
         lastfiveObj reqArray = new lastfiveObj();
 
-        UnityWebRequest www = UnityWebRequest.Get(loginID.url + "Fun_sp_lastresult/?RETAILERID=" + loginID.logedId);
+        using UnityWebRequest www = UnityWebRequest.Get(loginID.url + "Fun_sp_lastresult/?RETAILERID=" + loginID.logedId);
         Debug.Log(loginID.url + "Fun_sp_lastresult/?RETAILERID=" + loginID.logedId);
         www.timeout = 10;
         yield return www.SendWebRequest();
@@ -1233,7 +1243,7 @@ public class apiMain : MonoBehaviour
 
         string wrapjson = "{\"bonus\":";
 
-        UnityWebRequest bonusGet = UnityWebRequest.Get(loginID.url + "Get_WinType_details?drawid=" + currentdrawid);
+        using UnityWebRequest bonusGet = UnityWebRequest.Get(loginID.url + "Get_WinType_details?drawid=" + currentdrawid);
         Debug.Log(loginID.url + "Get_WinType_details?drawid=" + currentdrawid);
         yield return bonusGet.SendWebRequest();
         if (bonusGet.error != null)
@@ -1499,15 +1509,7 @@ public class apiMain : MonoBehaviour
         {
             string[] messageArray = new string[2];
             reqArray = JsonUtility.FromJson<scanObj>(wrapjson);
-            if (reqArray.Get_TICKETDETAILS_Result[0].winningpoints > 0)
-            {
-                if (TmainLogic.sceneNum == 3)
-                {
-                    StartCoroutine(winapi(sendTic));
-
-                }
-            }
-            else
+            if (reqArray.Get_TICKETDETAILS_Result[0].winningpoints <= 0)
             {
                 messageArray = reqArray.Get_TICKETDETAILS_Result[0].Message.Split(char.Parse(","));
             }
@@ -1644,7 +1646,6 @@ public class apiMain : MonoBehaviour
 
         string wrapjson = "{\"api_result\":" + www.downloadHandler.text + "}";
         Debug.Log(wrapjson);
-        reqArray = JsonUtility.FromJson<resultsApi>(wrapjson);
 
         if (www.error != null)
         {
@@ -1654,6 +1655,7 @@ public class apiMain : MonoBehaviour
         }
         else
         {
+            reqArray = JsonUtility.FromJson<resultsApi>(wrapjson);
             for (int i = 0; i < resultsText.Length; i++)
             {
                 resultsText[i].text = "";
@@ -1896,7 +1898,6 @@ public class apiMain : MonoBehaviour
 
         string wrapjson = "{\"api_result\":" + www.downloadHandler.text + "}";
         Debug.Log(wrapjson);
-        reqArray = JsonUtility.FromJson<resultsApi>(wrapjson);
 
         if (www.error != null)
         {
@@ -1906,6 +1907,7 @@ public class apiMain : MonoBehaviour
         }
         else
         {
+            reqArray = JsonUtility.FromJson<resultsApi>(wrapjson);
             dateClear.text = "20" + year.options[year.value].text + " - " + month.options[month.value].text + " - " + day.options[day.value].text;
             List<string> tyv = new List<string>();
 
@@ -2009,13 +2011,14 @@ public class apiMain : MonoBehaviour
         string wrapjson = "{\"api_result\":" + www.downloadHandler.text + "}";
 
 
-        reqArray = JsonUtility.FromJson<cancelbetarray>(wrapjson);
         if (www.error != null)
         {
             Debug.Log("Error" + www.error);
+            TmainLogic.touchDisable.SetActive(false);
         }
         else
         {
+            reqArray = JsonUtility.FromJson<cancelbetarray>(wrapjson);
 
             if (reqArray.api_result[0].Message.Contains("over") == false)
             {
@@ -2047,7 +2050,7 @@ public class apiMain : MonoBehaviour
 
             oneTime = false;
         }
-
+        taskdone = true;
     }
 
     [Serializable]
@@ -2075,8 +2078,6 @@ public class apiMain : MonoBehaviour
 
         Debug.Log(www.downloadHandler.text);
 
-        reqArray = JsonUtility.FromJson<statusBool>(www.downloadHandler.text);
-
         if (www.error != null)
         {
             Debug.Log("Error" + www.error);
@@ -2084,6 +2085,7 @@ public class apiMain : MonoBehaviour
 
         else
         {
+            reqArray = JsonUtility.FromJson<statusBool>(www.downloadHandler.text);
             string gameName = "Rajeshwari";
 
             for (int i = 0; i < reqArray.games.Length; i++)

@@ -138,13 +138,14 @@ public class loginID : MonoBehaviour
         imei = SystemInfo.deviceUniqueIdentifier;
         ram= SystemInfo.systemMemorySize.ToString();
         Debug.Log(urlFour + "LoginClient/?username=" + userName + "&IMEIno=" + imei+"&mobiledesc="+ram);
-        UnityWebRequest www = UnityWebRequest.Get(urlFour + "LoginClient/?username=" + userName + "&password=" + passwordText + "&IMEIno=" + imei + "&mobiledesc=" + ram);
+        using UnityWebRequest www = UnityWebRequest.Get(urlFour + "LoginClient/?username=" + UnityWebRequest.EscapeURL(userName) + "&password=" + UnityWebRequest.EscapeURL(passwordText) + "&IMEIno=" + imei + "&mobiledesc=" + ram);
         yield return www.SendWebRequest();
         Debug.Log(www.downloadHandler.text);
-        resultData = JsonUtility.FromJson<Player>(www.downloadHandler.text);
-        if (www.error != null)
+        if (www.error == null) resultData = JsonUtility.FromJson<Player>(www.downloadHandler.text);
+        if (www.error != null || resultData == null)
         {
             Debug.Log("Error" + www.error);
+            networkErrortext.text = networkError = "Slow Connection Detected";
         }
         else if (resultData.Status == false)
         {

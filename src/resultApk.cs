@@ -165,9 +165,6 @@ public class resultApk : MonoBehaviour
         // top-level array.
         string strans = "{\"api_result\":" + www.downloadHandler.text + "}";
         Debug.Log(strans);
-        // Parsing happens before the error check, so a failed request still reaches FromJson with
-        // the error body.
-        hockeyMarker = JsonUtility.FromJson<resultsApi>(strans);
         if (www.error != null)
         {
             loginID.networkError = "Slow Connection Detected";
@@ -177,6 +174,7 @@ public class resultApk : MonoBehaviour
         }
         else
         {
+            hockeyMarker = JsonUtility.FromJson<resultsApi>(strans);
             List<string> results = new List<string>();
             foreach (Transform item in formParents[1].transform)
             {

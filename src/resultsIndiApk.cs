@@ -237,7 +237,6 @@ public class resultsIndiApk : MonoBehaviour
         string jsonEdit = "{\"api_result\":" + www.downloadHandler.text + "}";
 
         Debug.Log(jsonEdit);
-        apiResults = JsonUtility.FromJson<resultsApi>(jsonEdit);
         if (www.error != null)
         {
             loginID.networkError = "Slow Connection Detected";
@@ -246,7 +245,7 @@ public class resultsIndiApk : MonoBehaviour
         }
         else
         {
-
+            apiResults = JsonUtility.FromJson<resultsApi>(jsonEdit);
             timeSelect.options.Clear();
             string drawResult = "";
             List<string> timesList = new List<string>();
@@ -293,6 +292,7 @@ public class resultsIndiApk : MonoBehaviour
         for (int i = 0; i < timeSelect.options.Count; ++i)
         {
             taskdone = false;
+            countResult = 0;
             GameObject instance = Instantiate(resultPref, new Vector3(0, 0, 0), Quaternion.identity);
             magicResultPRef resultPrefFile = instance.GetComponent<magicResultPRef>();
             resultPrefFile.transform.SetParent(indiParent.transform, false);
@@ -317,7 +317,7 @@ public class resultsIndiApk : MonoBehaviour
 
             }
 
-            if (day.value == (DateTime.Now.Day - 1))
+            if (day.value == (DateTime.Now.Day - 1) && month.value == DateTime.Now.Month - 1 && year.value == DateTime.Now.Year % 100 - 22)
              {
                  StartCoroutine(bonusNumber(resultPrefFile,i));
                  while (taskdone == false)
@@ -359,6 +359,7 @@ public class resultsIndiApk : MonoBehaviour
             }
             foreach (string resultNumber in results)
             {
+                if (resultNumber.Length < 2) continue;
                 Debug.Log(resultNumber[1].ToString());
                 if (int.TryParse(resultNumber[1].ToString(), out cur))
                 {

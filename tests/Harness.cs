@@ -67,6 +67,15 @@ public abstract class Play : IDisposable
         }
     }
 
+    /// <summary>Runs the commands while the server cannot be reached.</summary>
+    protected static void Offline(params string[] commands)
+    {
+        var server = Environment.GetEnvironmentVariable("GAME_SERVER");
+        Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:1");
+        try { Do(commands); }
+        finally { Environment.SetEnvironmentVariable("GAME_SERVER", server); }
+    }
+
     protected static GameObject Find(string path) => Example.Commands.Find(path);
     protected static T Find<T>(string path) => Find(path).GetComponent<T>();
     /// <summary>Runs frames until the condition holds, for at most ten seconds.</summary>

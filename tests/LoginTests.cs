@@ -10,7 +10,8 @@ public class LoginTests : Play
     public void GoodLoginKeepsBalanceAgentAndIdThenOpensTheBoard()
     {
         AwayFromDraw();
-        Login(wait: 2);
+        Server.UserOf("1001").password = "12&3+4";
+        Login(password: "12&3+4", wait: 2);
         Assert.Equal(1, Scene);
         Assert.Equal(10000f, kickStart.mainMoney);
         Assert.Equal("AG01", loginID.sponsorId);
@@ -32,6 +33,9 @@ public class LoginTests : Play
     [Fact]
     public void RefusedLogins()
     {
+        Offline("type login/logId 1001", "type login/passwordId 1234", "click login/enter", "wait 1");
+        Assert.Equal("Slow Connection Detected", Text("login/networkError"));
+
         Login("1001", "wrong", 1);
         Assert.True(Shown("login/exclam"));
         Assert.Equal("", PlayerPrefs.GetString("playerName"));

@@ -43,4 +43,12 @@ public class ResultsTests : Play
         Do("click results/quit");
         Assert.True(Engine.QuitRequested);
     }
+
+    [Fact]
+    public void AFailedListGoesBackToLogin()
+    {
+        Do("click login/reports", "click results/games/1", "wait 1");
+        Offline("click results/view", "wait 1");
+        Assert.Equal(0, Scene);
+    }
 }

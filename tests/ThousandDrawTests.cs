@@ -68,6 +68,7 @@ public class ThousandDrawTests : Play
         Assert.Null(Status);
         Assert.Equal("Win Points : " + points, Text("thousand/scanResult/text"));
         Assert.StartsWith("10" + winning, Text("thousand/scanResult/info/numbers"));
+        Offline("click thousand/scanResult/claim", "wait 0.5");
         Do("click thousand/scanResult/claim", "wait 0.5");
         Assert.Equal(before + points, Server.UserOf("1001").balance);
         Assert.Equal((before + points).ToString(), Text("thousand/balance"));
@@ -116,5 +117,9 @@ public class ThousandDrawTests : Play
         Assert.Equal(31, Find<TMP_Dropdown>("thousand/resultsPanel/day").options.Count);
         Do("click thousand/resultsPanel/close");
         Assert.False(Shown("thousand/resultsPanel"));
+
+        Do("key F12", "wait 1", "pick thousand/resultsPanel/year 5", "pick thousand/resultsPanel/month 1", "pick thousand/resultsPanel/day 28", "click thousand/resultsPanel/view", "wait 1");
+        Assert.Equal(0, Scene);
+        Assert.Equal("Slow Connection Detected", Text("login/networkError"));
     }
 }

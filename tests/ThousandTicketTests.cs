@@ -42,6 +42,11 @@ public class ThousandTicketTests : Play
         Assert.Equal(new[] { draw + 1, draw + 2 }, Server.Tickets.Values.Select(t => t.Draw).OrderBy(d => d));
         Assert.Equal(2, Receipts.Length);
         Assert.Equal(9960, Balance);
+
+        Server.MoveClock(TimeSpan.FromMinutes(15));
+        Do("key F8", "wait 0.5");
+        Assert.Equal(9980, Balance);
+        Assert.False(Shown("thousand/touchDisable"));
     }
 
     [Fact]
@@ -61,7 +66,10 @@ public class ThousandTicketTests : Play
     public void DeleteRefundsAndRenamesTheReceiptUntilTheDraw()
     {
         Board();
-        Do("type thousand/board/0 10", "key F6", "wait 0.5", "key F8", "wait 0.5");
+        Do("type thousand/board/0 10", "key F6", "wait 0.5");
+        Offline("key F8", "wait 0.5");
+        Assert.False(Shown("thousand/touchDisable"));
+        Do("key F8", "wait 0.5");
         Assert.Equal(10000, Balance);
         Assert.Equal("10000", Text("thousand/balance"));
         Assert.EndsWith("  deleted.pdf", Assert.Single(Receipts));

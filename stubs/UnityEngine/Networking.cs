@@ -76,7 +76,7 @@ namespace UnityEngine.Networking
 
     /// <summary>A web request over HttpClient. GAME_SERVER, when set, receives every request,
     /// with the original host as the first segment of the path.</summary>
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         static readonly HttpClient client = new HttpClient { Timeout = System.Threading.Timeout.InfiniteTimeSpan };
         readonly string url;
@@ -90,6 +90,10 @@ namespace UnityEngine.Networking
 
         public static UnityWebRequest Get(string uri) => new UnityWebRequest(uri, HttpMethod.Get, null);
         public static UnityWebRequest Post(string uri, WWWForm form) => new UnityWebRequest(uri, HttpMethod.Post, form);
+        public static string EscapeURL(string s) => System.Net.WebUtility.UrlEncode(s);
+
+        /// <summary>The response is released when it is read; nothing else is held.</summary>
+        public void Dispose() { }
 
         static string Target(string url)
         {
