@@ -60,6 +60,7 @@ public class ThousandKeyBoardControls : MonoBehaviour
             // A diagonal move that would leave the range 0 to 119 is ignored rather than wrapped.
             if (calKun < 0)
             {
+                calKun = field;
                 return;
             }
             else
@@ -75,6 +76,7 @@ public class ThousandKeyBoardControls : MonoBehaviour
             calKun -= 12;
             if (calKun < 0)
             {
+                calKun = field;
                 return;
             }
             else
@@ -90,6 +92,7 @@ public class ThousandKeyBoardControls : MonoBehaviour
             calKun += 10;
             if (calKun > 119)
             {
+                calKun = field;
                 return;
             }
             else
@@ -105,6 +108,7 @@ public class ThousandKeyBoardControls : MonoBehaviour
             calKun += 12;
             if (calKun > 119)
             {
+                calKun = field;
                 return;
             }
             else
@@ -178,13 +182,13 @@ public class ThousandKeyBoardControls : MonoBehaviour
         {
             TMP_InputField buffer = thousandml.apimain.scanNum;
 
-            // Clears the focused field now and again after 0.5 s, so text that reaches the field
-            // after this frame is also removed.
+            // Clears the focused field, unless it is the scan field, now and again after 0.5 s, so
+            // text that reaches the field after this frame is also removed.
             if (EventSystem.current.currentSelectedGameObject != null)
             {
                 // Try to get the TMP_InputField component from the current selected GameObject
                 var selectedInputField = EventSystem.current.currentSelectedGameObject.GetComponent<TMP_InputField>();
-                if (selectedInputField != null)
+                if (selectedInputField != null && selectedInputField != buffer)
                 {
                     selectedInputField.text = "";
                     StartCoroutine(clearInput(selectedInputField));

@@ -60,6 +60,7 @@ public class advanceBet : MonoBehaviour
     }
     public void onOutSelect()
     {
+        enabledObj = 0;
         DateTime nowsssTime = MainLogic.apimain.datevalue1;
         for (int i = 0; i < timeToogles.Length; i++)
         {
@@ -68,14 +69,18 @@ public class advanceBet : MonoBehaviour
             timeToogles[i].thisToggle.interactable = true;
             timeToogles[i].time.text = "";
         }
-        // Uses a fixed 52 slots and only hours from 10 to 21. Once the time leaves that window it
-        // stops advancing, so later slots stay hidden. timeToogles needs at least 52 entries.
+        // Uses a fixed 52 slots and only hours from 10 to 21, starting at 10:00 when the draw is
+        // earlier. Once the time leaves that window it stops advancing, so later slots stay hidden.
+        // timeToogles needs at least 52 entries.
+        while (nowsssTime.Hour < 10)
+        {
+            nowsssTime = nowsssTime.AddMinutes(15);
+        }
         for (int i = 0; i < 52; i++)
         {
             Debug.Log(nowsssTime.Hour);
             if (nowsssTime.Hour < 22 && nowsssTime.Hour > 9)
             {
-                // enabledObj is not reset here, so it adds to the count from the last OnEnable.
                 enabledObj++;
                 timeToogles[i].gameObject.SetActive(true);
                 timeToogles[i].times = nowsssTime.ToString("t");
@@ -147,17 +152,6 @@ public class advanceBet : MonoBehaviour
                     timeToogles[i].thisToggle.isOn = true;
                 }
             }
-
-            // selectedTimes is rebuilt only on this path. With the in-panel field the toggles
-            // change but the list is left as it was.
-            selectedTimes.Clear();
-            for (int i = 0; i < timeToogles.Length; i++)
-            {
-                if (timeToogles[i].thisToggle.isOn)
-                {
-                    selectedTimes.Add(timeToogles[i].times);
-                }
-            }
         }
         else
         {
@@ -167,6 +161,15 @@ public class advanceBet : MonoBehaviour
                 {
                     timeToogles[i].thisToggle.isOn = true;
                 }
+            }
+        }
+        // selectedTimes is rebuilt from the toggles on both paths.
+        selectedTimes.Clear();
+        for (int i = 0; i < timeToogles.Length; i++)
+        {
+            if (timeToogles[i].thisToggle.isOn)
+            {
+                selectedTimes.Add(timeToogles[i].times);
             }
         }
         if (selectedTimes.Count > 0)
@@ -188,8 +191,7 @@ public class advanceBet : MonoBehaviour
         if (!selectNums.gameObject.activeInHierarchy)
         {
             selectedTimes.Clear();
-            // Only the first enabledObj toggles are collected, and enabledObj is then reset to 0,
-            // so a second call collects nothing.
+            // Only the first enabledObj toggles, the slots shown, are collected.
             for (int i = 0; i < enabledObj; i++)
             {
                 
@@ -198,7 +200,6 @@ public class advanceBet : MonoBehaviour
                     selectedTimes.Add(timeToogles[i].times);
                 }
             }
-            enabledObj = 0;
         }
         if (selectedTimes.Count > 0)
         {
@@ -223,8 +224,8 @@ public class advanceBet : MonoBehaviour
         }
         selectedTimes.Clear();
         selectNums.text = "";
-        // selectedTimes is already empty here, so the bet text becomes 0.
-        MainLogic.betText.text = (MainLogic.betMoney * MainLogic.apimain.advancebet.selectedTimes.Count).ToString();
+        // selectedTimes is empty here, so the bet text shows the single-draw stake.
+        MainLogic.betText.text = MainLogic.betMoney.ToString();
         MainLogic.betDoubleText.text = (MainLogic.betMoney * MainLogic.multiplier).ToString();
         Debug.Log("dvfnjkfndjkvv");
         selectedText.text = selectedTimes.Count.ToString();
@@ -236,7 +237,6 @@ public class advanceBet : MonoBehaviour
     }
     /// <summary>
     /// Rebuilds the selection from visible, interactable, checked toggles before hiding the panel.
-    /// Scene 3 leaves out the multiplier when the selection is not empty.
     /// </summary>
     public void closeAdvancePanel()
     {
@@ -268,7 +268,7 @@ public class advanceBet : MonoBehaviour
             if (selectedTimes.Count > 0)
             {
                 MainLogic.betText.text = (MainLogic.betMoney * MainLogic.apimain.advancebet.selectedTimes.Count).ToString();
-                MainLogic.betDoubleText.text = (MainLogic.betMoney * MainLogic.apimain.advancebet.selectedTimes.Count).ToString();
+                MainLogic.betDoubleText.text = (MainLogic.betMoney * MainLogic.apimain.advancebet.selectedTimes.Count * MainLogic.multiplier).ToString();
             }
             else
             {

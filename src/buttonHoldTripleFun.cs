@@ -151,7 +151,7 @@ public class buttonHoldTripleFun : MonoBehaviour
 
     /// <summary>
     /// Accepts a typed amount only if it is no more than mainMoney and no more than 999. A larger
-    /// amount leaves Money and thisVal unchanged and puts middleMoney back to thisVal.
+    /// amount leaves Money and thisVal unchanged, puts middleMoney back to thisVal and shows thisVal again.
     /// </summary>
     public void assignMoneyFunc()
     {
@@ -175,6 +175,10 @@ public class buttonHoldTripleFun : MonoBehaviour
                     inputField.text = thisVal.ToString();
                 }
             }
+            if (thisVal != inmoney)
+            {
+                inputField.text = thisVal == 0 ? "" : thisVal.ToString();
+            }
         }
     }
 
@@ -188,14 +192,14 @@ public class buttonHoldTripleFun : MonoBehaviour
         if (!funtarget.hockeyDont)
         {
             middleMoney = middleMoney + mon;
-            if (middleMoney > 999)
+            if (middleMoney > 999 || middleMoney < 0)
             {
                 middleMoney = thisVal;
             }
-            else if (middleMoney >= 0)
+            else
             {
                 Money = Money + mon;
-                middleMoney = middleMoney + Money;
+                middleMoney = Money;
                 thisVal = thisVal + mon;
                 // A total of zero shows an empty cell rather than "0", so it reads as no bet.
                 if (thisVal == 0)

@@ -26,6 +26,10 @@ public class hockeyPageUpDown : MonoBehaviour
             {
                 j = 0;
             }
+            if (UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+            {
+                previousSelected = UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject;
+            }
 
             // The button is selected before its click is invoked. Focus then goes back to the
             // field that had it, so typing carries on in the grid.
@@ -45,8 +49,7 @@ public class hockeyPageUpDown : MonoBehaviour
             {
                 j = 9;
             }
-            // Only PageDown records the current selection. PageUp goes back to whatever was
-            // recorded last.
+            // Both keys record the current selection before the click and go back to it after.
             if (UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject!= null)
             {
                 previousSelected = UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject;

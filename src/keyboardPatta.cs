@@ -37,9 +37,8 @@ public class keyboardPatta : MonoBehaviour
             calKun -= 9;
             if (calKun < 0)
             {
-                // When the move goes out of range, calKun is only partly restored, so it can drift
-                // away from field.
-                calKun+=4;
+                // When the move goes out of range, calKun is restored and focus stays put.
+                calKun+=9;
                 return;
             }
             field -= 9;
@@ -53,7 +52,7 @@ public class keyboardPatta : MonoBehaviour
             calKun -= 11;
             if (calKun < 0)
             {
-                calKun += 6;
+                calKun += 11;
                 return;
             }
             field -= 11;
@@ -68,7 +67,7 @@ public class keyboardPatta : MonoBehaviour
             // Diagonals down are +9 and +11, bounded by the last index 59.
             if (calKun > 59)
             {
-                calKun-=4;
+                calKun-=9;
                 return;
             }
             field += 9;
@@ -82,7 +81,7 @@ public class keyboardPatta : MonoBehaviour
             calKun += 11;
             if (calKun > 59)
             {
-                calKun -= 6;
+                calKun -= 11;
                 return;
             }
             field += 11;

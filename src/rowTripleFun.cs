@@ -14,9 +14,9 @@ public class rowTripleFun : MonoBehaviour
     {
         for (int i = 0; i < trip.allTarget.Length; i++)
         {
-            // nameInt must parse as an integer here. The label is then rebuilt as "A" followed by
-            // that number.
-            nextten = int.Parse(trip.allTarget[i].nameInt);
+            // nameInt, without the "A" of an earlier frame, must parse as an integer here. The label
+            // is then rebuilt as "A" followed by that number.
+            nextten = int.Parse(trip.allTarget[i].nameInt.TrimStart('A'));
             trip.allTarget[i].nameInt = "A" + nextten.ToString();
             trip.allTarget[i].nameText.text = "A" + nextten.ToString();
         }

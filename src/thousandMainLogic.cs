@@ -777,7 +777,7 @@ public class thousandmainLogic : MonoBehaviour
 
         for (int i = 0; i < series.Length; i++)
         {
-            if (!series[i])
+            if (!series[i].isOn)
             {
                 count++;
             }
@@ -800,8 +800,8 @@ public class thousandmainLogic : MonoBehaviour
             {
                 if (setsBool[j])
                 {
-                    // Set j's prefix is its index as text, so keys here use the set digit.
-                    initials = j.ToString();
+                    // Set j's prefix is its alpha name, as in the other key builders of these scenes.
+                    initials = alphaNames[j];
 
                     for (int i = 0; i < allTarget.Length; i++)
                     {
@@ -1141,7 +1141,7 @@ public class thousandmainLogic : MonoBehaviour
 
         for (int i = 0; i < series.Length; i++)
         {
-            if (!sets[i])
+            if (!sets[i].isOn)
             {
                 counter++;
             }
@@ -1214,7 +1214,7 @@ public class thousandmainLogic : MonoBehaviour
                                         // in alphaNames, so a key whose first letter is not listed
                                         // gives -1 and an index error.
                                         int initInt = alphaNames.IndexOf(nameIntar[0].ToString());
-                                        int minusValTwo = (minusVal * multiplyInts[i]);
+                                        int minusValTwo = (minusVal * multiplyInts[initInt]);
                                         Debug.Log(multiplyInts[i]);
                                         betMoney -= minusValTwo;
                                         Debug.Log(minusVal);
@@ -1247,7 +1247,7 @@ public class thousandmainLogic : MonoBehaviour
                                     if (!fThree)
                                     {
                                         int initInt = alphaNames.IndexOf(nameIntar[0].ToString());
-                                        int addedTwo = (addedVal * multiplyInts[i]);
+                                        int addedTwo = (addedVal * multiplyInts[initInt]);
                                         betMoney += (addedTwo);
                                         Debug.Log(addedVal);
                                         betvalue[nameIntar] = allTarget[k].Money;
@@ -1260,15 +1260,14 @@ public class thousandmainLogic : MonoBehaviour
                                     }
                                     else
                                     {
+                                        int initInt = alphaNames.IndexOf(nameIntar[0].ToString());
                                         betMoney += (addedVal);
                                         betvalue[nameIntar] = allTarget[k].Money;
-                                        // This branch updates row i, the series index, rather than
-                                        // the row found from the key.
-                                        rowInts[i] += (addedVal);
-                                        rowTexts[i].text = rowInts[i].ToString();
+                                        rowInts[initInt] += (addedVal);
+                                        rowTexts[initInt].text = rowInts[initInt].ToString();
                                         if (sceneNum == 1)
                                         {
-                                            rowRangeTwo[i].text = (rowInts[i] * 2).ToString();
+                                            rowRangeTwo[initInt].text = (rowInts[initInt] * 2).ToString();
                                         }
                                     }
                                 }
@@ -1351,7 +1350,7 @@ public class thousandmainLogic : MonoBehaviour
                                     {
 
                                         int initInt = alphaNames.IndexOf(nameIntar[0].ToString());
-                                        int minusValTwo = (minusVal * multiplyInts[i]);
+                                        int minusValTwo = (minusVal * multiplyInts[initInt]);
                                         Debug.Log(multiplyInts[i]);
                                         betMoney -= minusValTwo;
                                         Debug.Log(minusVal);
@@ -1386,7 +1385,7 @@ public class thousandmainLogic : MonoBehaviour
                                     if (!fThree)
                                     {
                                         int initInt = alphaNames.IndexOf(nameIntar[0].ToString());
-                                        int addedTwo = (addedVal * multiplyInts[i]);
+                                        int addedTwo = (addedVal * multiplyInts[initInt]);
                                         betMoney += (addedTwo);
                                         Debug.Log(addedVal);
                                         betvalue[nameIntar] = allTarget[k].Money;
@@ -1400,14 +1399,15 @@ public class thousandmainLogic : MonoBehaviour
                                     }
                                     else
                                     {
+                                        int initInt = alphaNames.IndexOf(nameIntar[0].ToString());
                                         betMoney += (addedVal);
                                         betvalue[nameIntar] = allTarget[k].Money;
-                                        rowInts[i] += (addedVal);
+                                        rowInts[initInt] += (addedVal);
 
                                         if (sceneNum == 1)
                                         {
-                                            rowTexts[i].text = rowInts[i].ToString();
-                                            rowRangeTwo[i].text = (rowInts[i] * 2).ToString();
+                                            rowTexts[initInt].text = rowInts[initInt].ToString();
+                                            rowRangeTwo[initInt].text = (rowInts[initInt] * 2).ToString();
                                         }
                                     }
                                 }
@@ -1506,7 +1506,7 @@ public class thousandmainLogic : MonoBehaviour
                                         // In these keys the second character is the set digit and
                                         // picks the row, e.g. key "2345" goes into row 3.
                                         int initInt = int.Parse(allTarget[k].nameInt[1].ToString());
-                                        int minusValTwo = (minusVal * multiplyInts[i]);
+                                        int minusValTwo = (minusVal * multiplyInts[initInt]);
                                         Debug.Log(multiplyInts[i]);
                                         betMoney -= minusValTwo;
                                         Debug.Log(minusVal);
@@ -1539,7 +1539,7 @@ public class thousandmainLogic : MonoBehaviour
                                     if (!fThree)
                                     {
                                         int initInt = int.Parse(allTarget[k].nameInt[1].ToString());
-                                        int addedTwo = (addedVal * multiplyInts[i]);
+                                        int addedTwo = (addedVal * multiplyInts[initInt]);
                                         betMoney += (addedTwo);
                                         Debug.Log(addedVal);
                                         betvalue[allTarget[k].nameInt] = allTarget[k].Money;
@@ -1552,14 +1552,14 @@ public class thousandmainLogic : MonoBehaviour
                                     }
                                     else
                                     {
-
+                                        int initInt = int.Parse(allTarget[k].nameInt[1].ToString());
                                         betMoney += (addedVal);
                                         betvalue[allTarget[k].nameInt] = allTarget[k].Money;
-                                        rowInts[i] += (addedVal);
-                                        rowTexts[i].text = rowInts[i].ToString();
+                                        rowInts[initInt] += (addedVal);
+                                        rowTexts[initInt].text = rowInts[initInt].ToString();
                                         if (sceneNum == 1)
                                         {
-                                            rowRangeTwo[i].text = (rowInts[i] * 2).ToString();
+                                            rowRangeTwo[initInt].text = (rowInts[initInt] * 2).ToString();
                                         }
                                     }
                                 }
@@ -2371,24 +2371,14 @@ public class thousandmainLogic : MonoBehaviour
 
     }
     /// <summary>
-    /// Handles the all-series toggle, acting only on series 1, 3 and 5; every other index is
-    /// skipped by the switch.
+    /// Handles the all-series toggle: on selects and applies every series; off clears the grid and
+    /// keeps only the series on screen selected.
     /// </summary>
     public void allSeriesToggle()
     {
         int count = 0;
         for (int i = 0; i < series.Length; i++)
         {
-            switch (i)
-            {
-                case 1:
-                case 5:
-                case 3:
-                    break;
-                default:
-                    continue;
-            }
-            // Counts those three series whose toggles report off.
             if (!series[i])
             {
                 count++;
@@ -2402,22 +2392,13 @@ public class thousandmainLogic : MonoBehaviour
         {
 
 
-            if (count < 3)
+            if (count < 10)
             {
 
                 if (allSeries.isOn)
                 {
                     for (int i = 0; i < series.Length; i++)
                     {
-                        switch (i)
-                        {
-                            case 1:
-                            case 5:
-                            case 3:
-                                break;
-                            default:
-                                continue;
-                        }
                         series[i].isOn = true;
                         seriesBool[i] = true;
                         initialsSeries = i.ToString();
@@ -2525,8 +2506,8 @@ public class thousandmainLogic : MonoBehaviour
                         sets[i].isOn = false;
                         setsBool[i] = false;
                     }
-                    // The set on screen is found from the second key character via alphaNames.
-                    setsBool[alphaNames.IndexOf(allTarget[0].nameInt[1].ToString())] = true;
+                    // The set on screen is found from its key character (the second in scene 1, else the first) via alphaNames.
+                    setsBool[alphaNames.IndexOf(allTarget[0].nameInt[sceneNum == 1 ? 1 : 0].ToString())] = true;
                     toggleYes = false;
                 }
             }
@@ -2587,7 +2568,7 @@ public class thousandmainLogic : MonoBehaviour
                         setsIndiClear(i.ToString());
                     }
                     // The grid is emptied only when the set shown is in this half.
-                    if (int.Parse(allTarget[0].nameInt[1].ToString()) < 10)
+                    if (alphaNames.IndexOf(allTarget[0].nameInt[sceneNum == 1 ? 1 : 0].ToString()) < 10)
                     {
                         for (int i = 0; i < allTarget.Length; i++)
                         {
@@ -2614,7 +2595,7 @@ public class thousandmainLogic : MonoBehaviour
                         sets[i].isOn = false;
                         setsBool[i] = false;
                     }
-                    setsBool[alphaNames.IndexOf(allTarget[0].nameInt[0].ToString())] = true;
+                    setsBool[alphaNames.IndexOf(allTarget[0].nameInt[sceneNum == 1 ? 1 : 0].ToString())] = true;
                     toggleYes = false;
                 }
             }
@@ -2667,7 +2648,7 @@ public class thousandmainLogic : MonoBehaviour
                     {
                         setsIndiClear(i.ToString());
                     }
-                    if (int.Parse(allTarget[0].nameInt[1].ToString()) > 10)
+                    if (alphaNames.IndexOf(allTarget[0].nameInt[sceneNum == 1 ? 1 : 0].ToString()) >= 10)
                     {
                         for (int i = 0; i < allTarget.Length; i++)
                         {
@@ -2695,7 +2676,7 @@ public class thousandmainLogic : MonoBehaviour
                         sets[i].isOn = false;
                         setsBool[i] = false;
                     }
-                    setsBool[alphaNames.IndexOf(allTarget[0].nameInt[0].ToString())] = true;
+                    setsBool[alphaNames.IndexOf(allTarget[0].nameInt[sceneNum == 1 ? 1 : 0].ToString())] = true;
                     Debug.Log(allTarget[0].nameInt[1].ToString());
                     toggleYes = false;
                 }

@@ -59,6 +59,9 @@ public class HockeyTests : Play
         Assert.Equal("150", Text("hockey/total"));
         Do("click hockey/chips/20");
         Assert.Equal("300", Text("hockey/total"));
+        Do("click hockey/advanceOpen", "type hockey/advance/count 2", "click hockey/advance/close");
+        Assert.Equal("600", Text("hockey/total"));
+        Assert.Equal((300 * 2 * 20).ToString(), Text("hockey/doubleTotal"));
     }
 
     [Fact]

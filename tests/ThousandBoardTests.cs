@@ -55,10 +55,12 @@ public class ThousandBoardTests : Play
         Board();
         Do("type thousand/board/0 50", "type thousand/board/0 1000");
         Assert.Equal("50", Text("thousand/total"));
+        Assert.Equal("50", Field("thousand/board/0"));
         Logic.mainMoney = 30;
         Do("type thousand/board/1 40");
         Assert.Equal("50", Text("thousand/total"));
         Assert.Equal(0, Logic.allTarget[1].Money);
+        Assert.Equal("", Field("thousand/board/1"));
     }
 
     [Fact]
@@ -107,6 +109,12 @@ public class ThousandBoardTests : Play
         Assert.Equal("5", Field("thousand/board/0"));
         Assert.Equal("", Field("thousand/board/1"));
         Assert.Equal("50", Text("thousand/total"));
+
+        Do("type thousand/board/43 10", "type thousand/board/35", "type thousand/board/43 0", "type thousand/board/43 5");
+        Assert.Equal("5", Field("thousand/board/35"));
+        Logic.mainMoney = 500;
+        Do("type thousand/board/22 400", "type thousand/board/32 200", "type thousand/board/32 0");
+        Assert.Equal("400", Field("thousand/board/22"));
     }
 
     [Fact]
@@ -125,10 +133,11 @@ public class ThousandBoardTests : Play
         Assert.Equal(new[] { false, false, true }, Logic.setsBool.Take(3));
         Do("click thousand/firstHalf/0");
         Assert.All(Logic.setsBool, Assert.True);
-        Do("click thousand/firstHalf/0");
+        Do("click thousand/firstHalf/0", "type thousand/board/0 10");
         Assert.Equal(1, Logic.setsBool.Count(b => b));
+        Assert.Equal(new[] { Text("thousand/board/0/label") }, Logic.betvalue.Keys);
         Do("click thousand/allSeries");
-        Assert.Equal(new[] { 1, 3, 5 }, Enumerable.Range(0, 10).Where(i => Logic.seriesBool[i]));
+        Assert.All(Logic.seriesBool, Assert.True);
         Do("click thousand/allSets/0");
         Assert.All(Logic.setsBool, Assert.True);
     }
@@ -173,6 +182,8 @@ public class ThousandBoardTests : Play
         Assert.Equal((10 * left).ToString(), Text("thousand/total"));
         Do("click thousand/advanceOpen", "click thousand/advance/clear", "click thousand/advance/close");
         Assert.Equal("10", Text("thousand/total"));
+        Do("click thousand/advanceOpen", "click thousand/advance/outCount", "click thousand/advance/outCount");
+        Assert.Equal("Remaining Draw : " + Enumerable.Range(0, 52).Select(i => next.AddMinutes(15 * i)).TakeWhile(d => d.Hour < 22).Count(), Text("thousand/advance/remaining"));
     }
 
     [Fact]

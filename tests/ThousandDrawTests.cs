@@ -64,7 +64,8 @@ public class ThousandDrawTests : Play
 
         var points = 5 * 180 * (GameServer.Server.Bonus(GameServer.Game.Thousand, Draw).number == "10" + winning ? int.Parse(GameServer.Server.Bonus(GameServer.Game.Thousand, Draw).wintype[..1]) : 1);
         var before = Server.UserOf("1001").balance;
-        Do("chars 15M" + won, "key Return", "wait 0.5");
+        Do("chars 15M" + won, "key Return", "wait 1", "chars 15M" + won, "key Return", "wait 1");
+        Assert.Equal("15M" + won, Field("thousand/scan"));
         Assert.Null(Status);
         Assert.Equal("Win Points : " + points, Text("thousand/scanResult/text"));
         Assert.StartsWith("10" + winning, Text("thousand/scanResult/info/numbers"));
