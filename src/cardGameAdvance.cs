@@ -32,8 +32,13 @@ public class cardGameAdvance : MonoBehaviour
             timeToogles[i].thisToggle.interactable = true;
             timeToogles[i].time.text = "";
         }
-        // Up to 52 slots from dateValue5, one per 15 minutes, kept only while the hour is 10 to
-        // 21, so 10:00 to 21:45 is 48 slots. The array must hold at least 52 entries.
+        // Up to 52 slots from dateValue5, or from 10:00 when it is earlier, one per 15 minutes, kept
+        // only while the hour is 10 to 21, so 10:00 to 21:45 is 48 slots. The array must hold at
+        // least 52 entries.
+        while (tempTotalAmount.Hour < 10)
+        {
+            tempTotalAmount = tempTotalAmount.AddMinutes(15);
+        }
         for (int i = 0; i < 52; i++)
         {
             Debug.Log(tempTotalAmount.Hour);
@@ -52,8 +57,8 @@ public class cardGameAdvance : MonoBehaviour
                     timeToogles[i].thisToggle.isOn = true;
                 }
 
-                // The time only advances inside the in-range branch, so once a slot falls outside
-                // 10 to 21 every remaining pass is skipped.
+                // The time only advances inside the in-range branch, so once a slot passes 21:45
+                // every remaining pass is skipped.
                 tempTotalAmount = tempTotalAmount.AddMinutes(15);
             }
         }
@@ -75,6 +80,7 @@ public class cardGameAdvance : MonoBehaviour
         {
             timeToogles[i].thisToggle.isOn = false;
         }
+        selectedTimes.Clear();
         Debug.Log(selectNums.text);
         // Only counts from 1 to the number of shown slots tick toggles, starting with the earliest
         // slot; other input leaves all toggles off.
@@ -84,12 +90,13 @@ public class cardGameAdvance : MonoBehaviour
             for (int i = 0; i < int.Parse(selectNums.text); i++)
             {
                 timeToogles[i].thisToggle.isOn = true;
+                selectedTimes.Add(timeToogles[i].times);
             }
         }
 
         if (selectedTimes.Count > 0)
         {
-            // This total is five times the stake per saved slot, while the other handlers use one
+            // This total is five times the stake per ticked slot, while the other handlers use one
             // times.
             MainLogic.betText.text = (MainLogic.betMoneyTarget * selectedTimes.Count * 5f).ToString();
         }
@@ -119,8 +126,6 @@ public class cardGameAdvance : MonoBehaviour
                     selectedTimes.Add(timeToogles[i].times);
                 }
             }
-            // Zeroing the count means a second call saves nothing until OnEnable runs again.
-            enabledObj = 0;
 
         }
 
@@ -144,7 +149,7 @@ public class cardGameAdvance : MonoBehaviour
         }
         selectedTimes.Clear();
         selectNums.text = "";
-        MainLogic.betText.text = (MainLogic.betMoneyTarget * selectedTimes.Count).ToString();
+        MainLogic.betText.text = (MainLogic.betMoneyTarget).ToString();
     }
 
     public void closeAdvancePanel()

@@ -32,7 +32,12 @@ public class footballAdvanceBet : MonoBehaviour
             timeToogles[i].thisToggle.interactable = true;
             timeToogles[i].time.text = "";
         }
-        // Same 52-pass scan as cardGameAdvance; the in-range window is still hour 10 to 21.
+        // Same 52-pass scan as cardGameAdvance, from 10:00 when the slot is earlier; the in-range
+        // window is still hour 10 to 21.
+        while (tempTotalAmount.Hour < 10)
+        {
+            tempTotalAmount = tempTotalAmount.AddMinutes(15);
+        }
         for (int i = 0; i < 52; i++)
         {
             Debug.Log(tempTotalAmount.Hour);
@@ -69,6 +74,7 @@ public class footballAdvanceBet : MonoBehaviour
         {
             timeToogles[i].thisToggle.isOn = false;
         }
+        selectedTimes.Clear();
         Debug.Log(selectNums.text);
         // Accepts counts from 1 up to the number of visible slots; anything else clears all
         // toggles.
@@ -78,12 +84,13 @@ public class footballAdvanceBet : MonoBehaviour
             for (int i = 0; i < int.Parse(selectNums.text); i++)
             {
                 timeToogles[i].thisToggle.isOn = true;
+                selectedTimes.Add(timeToogles[i].times);
             }
         }
 
         if (selectedTimes.Count > 0)
         {
-            // Five times the stake per saved slot, unlike the one-times totals used elsewhere in
+            // Five times the stake per ticked slot, unlike the one-times totals used elsewhere in
             // this class.
             MainLogic.betText.text = (MainLogic.betMoneyTarget * selectedTimes.Count * 5f).ToString();
         }
@@ -100,7 +107,7 @@ public class footballAdvanceBet : MonoBehaviour
         {
             timeToogles[i].thisToggle.isOn = true;
         }
-        // Saves the selection only while the count field is hidden, then zeroes the visible count.
+        // Saves the selection only while the count field is hidden.
         if (!selectNums.gameObject.activeInHierarchy)
         {
 
@@ -112,7 +119,6 @@ public class footballAdvanceBet : MonoBehaviour
                     selectedTimes.Add(timeToogles[i].times);
                 }
             }
-            enabledObj = 0;
 
         }
 
@@ -135,7 +141,7 @@ public class footballAdvanceBet : MonoBehaviour
         }
         selectedTimes.Clear();
         selectNums.text = "";
-        MainLogic.betText.text = (MainLogic.betMoneyTarget * selectedTimes.Count).ToString();
+        MainLogic.betText.text = (MainLogic.betMoneyTarget).ToString();
     }
 
     public void closeAdvancePanel()

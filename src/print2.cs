@@ -144,10 +144,11 @@ public class print2 : MonoBehaviour
             p.StartInfo = info;
             p.Start();
             // Exited fires only when a process was actually started and then ends. The handler
-            // renames the file with "reprinted", which makes it contain "rep", so reprint() later
-            // disables its button.
+            // renames the file printed with "reprinted", which makes it contain "rep", so reprint()
+            // later disables its button.
             p.EnableRaisingEvents = true;
-            p.Exited += (sender, e) => { string pathOwnName = CurrentDataPath.Substring(0, CurrentDataPath.Length - 4);File.Move(CurrentDataPath, pathOwnName + "     reprinted.pdf"); };
+            string printed = CurrentDataPath;
+            p.Exited += (sender, e) => { string pathOwnName = printed.Substring(0, printed.Length - 4);File.Move(printed, pathOwnName + "     reprinted.pdf"); };
 
         }
         catch (System.Exception _exn)
@@ -163,9 +164,8 @@ public class print2 : MonoBehaviour
     {
         path = Application.dataPath + "/printHistory/horse/" + wheelrotation.ticketNumprint + "(" + wheelrotation.dateValue5.ToString("h_mm") + "(" + wheelrotation.betMoneyTarget.ToString() + "(" + ".pdf";
        
-        // With OpenOrCreate an existing, longer file of the same name is not truncated, so old
-        // bytes can remain after the new content.
-        using (FileStream fileStream = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write))
+        // An existing file of the same name is truncated first.
+        using (FileStream fileStream = new FileStream(path, FileMode.Create, FileAccess.Write))
         {
 
 
@@ -335,7 +335,7 @@ public class print2 : MonoBehaviour
             info.CreateNoWindow = true;
             info.WindowStyle = System.Diagnostics.ProcessWindowStyle.Normal;
             info.UseShellExecute = true;
-            System.Diagnostics.Process p = new System.Diagnostics.Process();
+            using System.Diagnostics.Process p = new System.Diagnostics.Process();
             p.StartInfo = info;
             p.Start();
 

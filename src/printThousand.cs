@@ -172,12 +172,14 @@ public class printThousand : MonoBehaviour
             };
             proc.Start();
             proc.EnableRaisingEvents = true;
-            // Exited is raised off the Unity main thread. Only file work is done here. Adding
-            // "reprinted" puts "rep" in the name, which disables the entry in the next listing.
+            // Exited is raised off the Unity main thread. Only file work is done here, on the path
+            // printed, whatever is selected by then. Adding "reprinted" puts "rep" in the name,
+            // which disables the entry in the next listing.
+            var printed = CurrentDataPath;
             proc.Exited += (sender, args) =>
             {
-                var dt = CurrentDataPath.Substring(0,CurrentDataPath.Length-4);
-                File.Move(CurrentDataPath, dt+"     reprinted.pdf");
+                var dt = printed.Substring(0,printed.Length-4);
+                File.Move(printed, dt+"     reprinted.pdf");
             };
         }
         catch (Exception e)
@@ -217,7 +219,7 @@ public class printThousand : MonoBehaviour
                   "(" + (wheelrotation.TmainLogic.betMoney*2).ToString()+"(" + ".pdf";
         }
            
-            using (var fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write))
+            using (var fs = new FileStream(path, FileMode.Create, FileAccess.Write))
             {
                 // The page is 210 by 800 points, a narrow receipt strip, with 1-point margins.
                 Document doc = new Document(new iTextSharp.text.Rectangle(210, 800), 1, 1, 1, 1);
@@ -245,7 +247,7 @@ public class printThousand : MonoBehaviour
                 }
                 else
                 {
-                    var tn = new Paragraph(string.Format("   Ticket Number  : 15M" + tickNum),
+                    var tn = new Paragraph(string.Format("   Ticket Number  : 15D" + tickNum),
                      fontParagraph);
                 tn.Alignment = Element.ALIGN_LEFT;
                 doc.Add(tn);
@@ -334,7 +336,7 @@ public class printThousand : MonoBehaviour
                         var start2 = int.Parse(wheelrotation.pattarange[i2].fromField.text);
                         if (wheelrotation.pattarange[i2].pattaName.Length>3)
                         {
-                            UnityEngine.Debug.Log(wheelrotation.pattarange[i].pattaName);
+                            UnityEngine.Debug.Log(wheelrotation.pattarange[i2].pattaName);
                         
                             for (var k2 = start2; k2 <= end2; k2++)
                             {
@@ -473,7 +475,7 @@ public class printThousand : MonoBehaviour
         try
         {
           
-            Process proc = new Process
+            using Process proc = new Process
             {
                 StartInfo =
                 {

@@ -76,6 +76,7 @@ public class HockeyTests : Play
         var receipt = Assert.Single(Directory.GetFiles(Folder, "*.pdf"));
         var page = System.Text.Encoding.Latin1.GetString(new iTextSharp.text.pdf.PdfReader(receipt).GetPageContent(1));
         Assert.Contains("(STR 123)", page);
+        Assert.Contains("15D" + ticket.Number, page);
         Assert.Contains("(BP 11    10)", page);
         Assert.Equal("", Field("hockey/entries/0"));
 

@@ -82,6 +82,10 @@ public class OtherGamesTests : Play
         Assert.Equal("30", Text("card/total"));
         Do("click card/advanceOpen", "click card/advance/clear", "click card/advance/close");
         Assert.Equal("10", Text("card/total"));
+        var early = DateTime.Today.AddHours(9.5);
+        card.dateValue5 = early;
+        Do("click card/advanceOpen");
+        Assert.Equal(("Remaining Draw : 48", "10:00"), (Text("card/advance/remaining"), Text("card/advance/slots/0/time")));
 
         UnityEngine.SceneManagement.SceneManager.LoadScene("football");
         Do("wait 0.1", "click football/advanceOpen");
@@ -89,5 +93,8 @@ public class OtherGamesTests : Play
         Find<mainLogicATwo3>("football/logic").betMoneyTarget = 10;
         Do("click football/advance/selectAll", "click football/advance/close");
         Assert.Equal((10 * (slots - 1)).ToString(), Text("football/total"));
+        Find<mainLogicATwo3>("football/logic").dateValue5 = early;
+        Do("click football/advanceOpen");
+        Assert.Equal(("Remaining Draw : 48", "10:00"), (Text("football/advance/remaining"), Text("football/advance/slots/0/time")));
     }
 }
