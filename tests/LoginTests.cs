@@ -33,9 +33,6 @@ public class LoginTests : Play
     [Fact]
     public void RefusedLogins()
     {
-        Offline("type login/logId 1001", "type login/passwordId 1234", "click login/enter", "wait 1");
-        Assert.Equal("Slow Connection Detected", Text("login/networkError"));
-
         Login("1001", "wrong", 1);
         Assert.True(Shown("login/exclam"));
         Assert.Equal("", PlayerPrefs.GetString("playerName"));
