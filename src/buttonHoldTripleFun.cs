@@ -151,7 +151,8 @@ public class buttonHoldTripleFun : MonoBehaviour
 
     /// <summary>
     /// Accepts a typed amount only if it is no more than mainMoney and no more than 999. A larger
-    /// amount leaves Money and thisVal unchanged, puts middleMoney back to thisVal and shows thisVal again.
+    /// amount leaves Money and thisVal unchanged, puts middleMoney back to thisVal and shows thisVal
+    /// again.
     /// </summary>
     public void assignMoneyFunc()
     {

@@ -2506,7 +2506,8 @@ public class thousandmainLogic : MonoBehaviour
                         sets[i].isOn = false;
                         setsBool[i] = false;
                     }
-                    // The set on screen is found from its key character (the second in scene 1, else the first) via alphaNames.
+                    // The set on screen is found from its key character via alphaNames: the second
+                    // character in scene 1 keys, the first in the other scenes.
                     setsBool[alphaNames.IndexOf(allTarget[0].nameInt[sceneNum == 1 ? 1 : 0].ToString())] = true;
                     toggleYes = false;
                 }
