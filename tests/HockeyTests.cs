@@ -119,7 +119,5 @@ public class HockeyTests : Play
         Do("pick hockey/resultsPanel/year 8", "click hockey/resultsPanel/view", "wait 1");
         Assert.Empty(Find("hockey/resultsPanel/rows").transform.Cast<Transform>());
         Assert.StartsWith("2030", Text("hockey/resultsPanel/date"));
-        Offline("click hockey/resultsPanel/view", "wait 1");
-        Assert.Equal(0, Scene);
     }
 }

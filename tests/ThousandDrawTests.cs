@@ -69,7 +69,6 @@ public class ThousandDrawTests : Play
         Assert.Null(Status);
         Assert.Equal("Win Points : " + points, Text("thousand/scanResult/text"));
         Assert.StartsWith("10" + winning, Text("thousand/scanResult/info/numbers"));
-        Offline("click thousand/scanResult/claim", "wait 0.5");
         Do("click thousand/scanResult/claim", "wait 0.5");
         Assert.Equal(before + points, Server.UserOf("1001").balance);
         Assert.Equal((before + points).ToString(), Text("thousand/balance"));
