@@ -2028,7 +2028,6 @@ public class apiMain : MonoBehaviour
 
                 TmainLogic.mainMoney = reqArray.api_result[0].Balance;
                 mainMoneyText.text = TmainLogic.mainMoney.ToString("f0");
-                taskdone = true;
             }
 
 
