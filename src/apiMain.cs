@@ -213,15 +213,15 @@ public class apiMain : MonoBehaviour
 
     public void hide()
     {
-        int bn = int.Parse(EventSystem.current.currentSelectedGameObject.name);
+        int index = int.Parse(EventSystem.current.currentSelectedGameObject.name);
         for (int i = 0; i < hideButtons.Length; i++)
         {
-            if (i != bn)
+            if (i != index)
             {
                 hideButtons[i].interactable = true;
             }
         }
-        hideButtons[bn].interactable = false;
+        hideButtons[index].interactable = false;
     }
 
     public void reports()
@@ -291,16 +291,10 @@ public class apiMain : MonoBehaviour
 
         if (timer < 0)
         {
-            int secondOneTime = 0;
+            timer = 900;
 
-            if (secondOneTime == 0)
-            {
-                timer = 900;
-
-                Debug.Log("?????");
-                StartCoroutine(searchResultFunc());
-                secondOneTime++;
-            }
+            Debug.Log("?????");
+            StartCoroutine(searchResultFunc());
         }
 
     }
@@ -383,22 +377,21 @@ public class apiMain : MonoBehaviour
 
     public void showList()
     {
-        int multipl = 1;
-        multipl = advancebet.selectedTimes.Count;
-        if (multipl == 0) { multipl=1; }
+        int drawCount = advancebet.selectedTimes.Count;
+        if (drawCount == 0) { drawCount=1; }
         
         if (TmainLogic.betMoney != 0)
         {
-            int sixty = 0;
+            int pointsPerUnit = 0;
             if (TmainLogic.sceneNum == 1)
             {
-                sixty = 2;
+                pointsPerUnit = 2;
             }
             else
             {
-                sixty = 1;
+                pointsPerUnit = 1;
             }
-            if (TmainLogic.betMoney*sixty*multipl <= TmainLogic.mainMoney)
+            if (TmainLogic.betMoney*pointsPerUnit*drawCount <= TmainLogic.mainMoney)
             {
                 infoToSend = "";
                 qtytosend = "";
@@ -423,11 +416,11 @@ public class apiMain : MonoBehaviour
                     {
                         if (pattarange[i].toField.text.Length > 1)
                         {
-                            int minpatta = int.Parse(pattarange[i].toField.text);
-                            int minpatta2 = int.Parse(pattarange[i].fromField.text);
+                            int toNum = int.Parse(pattarange[i].toField.text);
+                            int fromNum = int.Parse(pattarange[i].fromField.text);
                             if (pattarange[i].pattaName.Length > 3)
                             {
-                                for (int j = minpatta2; j <= minpatta; j++)
+                                for (int j = fromNum; j <= toNum; j++)
                                 {
                                     str = j.ToString();
                                     if (j < 10)
@@ -445,7 +438,7 @@ public class apiMain : MonoBehaviour
                             }
                             else
                             {
-                                for (int j = minpatta2; j <= minpatta; j++)
+                                for (int j = fromNum; j <= toNum; j++)
                                 {
                                     str = j.ToString();
                                     if (j < 10)
@@ -802,8 +795,8 @@ public class apiMain : MonoBehaviour
             }
             else
             {
-                var printmen = new DirectoryInfo(Application.dataPath + "/printHistory/thousand/").GetFiles().OrderByDescending(p => p.CreationTime).ToArray();
-                TmainLogic.printObj.path = printmen[0].DirectoryName + "/" + printmen[0].Name;
+                var receipts = new DirectoryInfo(Application.dataPath + "/printHistory/thousand/").GetFiles().OrderByDescending(p => p.CreationTime).ToArray();
+                TmainLogic.printObj.path = receipts[0].DirectoryName + "/" + receipts[0].Name;
                 StartCoroutine(cancelBetAPI(PlayerPrefs.GetString("thousandAdv"), true));
             }
         }
@@ -817,8 +810,8 @@ public class apiMain : MonoBehaviour
             else
             {
                 Debug.Log("ran");
-                var printmen = new DirectoryInfo(Application.dataPath + "/printHistory/hockey/").GetFiles().OrderByDescending(p => p.CreationTime).ToArray();
-                TmainLogic.printObj.path = printmen[0].DirectoryName + "/" + printmen[0].Name;
+                var receipts = new DirectoryInfo(Application.dataPath + "/printHistory/hockey/").GetFiles().OrderByDescending(p => p.CreationTime).ToArray();
+                TmainLogic.printObj.path = receipts[0].DirectoryName + "/" + receipts[0].Name;
                 StartCoroutine(cancelBetAPI(PlayerPrefs.GetString("HocadvBet"), true));
             }
         }
@@ -833,17 +826,17 @@ public class apiMain : MonoBehaviour
 
             string[] deleteTicketArray = PlayerPrefs.GetString("thousandAdv").Split(char.Parse(","));
 
-            var printmen = new DirectoryInfo(Application.dataPath + "/printHistory/thousand/").GetFiles().OrderByDescending(p => p.CreationTime).ToArray();
+            var receipts = new DirectoryInfo(Application.dataPath + "/printHistory/thousand/").GetFiles().OrderByDescending(p => p.CreationTime).ToArray();
 
             DateTime checkTimes1 = datevalue1.AddMinutes(15);
 
             for (int i = 0; i < deleteTicketArray.Length; i++)
             {
-                if (i < printmen.Length)
+                if (i < receipts.Length)
                 {
-                    TmainLogic.printObj.path = printmen[i].DirectoryName + "/" + printmen[i].Name;
+                    TmainLogic.printObj.path = receipts[i].DirectoryName + "/" + receipts[i].Name;
                 }
-                if (deleteTicketArray[i].Length > 3 && ((printmen[i].CreationTime - checkTimes1).TotalMinutes < 15))
+                if (deleteTicketArray[i].Length > 3 && ((receipts[i].CreationTime - checkTimes1).TotalMinutes < 15))
                 {
                     taskdone = false;
 
@@ -864,16 +857,16 @@ public class apiMain : MonoBehaviour
 
             string pathDirDelete = Application.dataPath + "/printHistory/hockey/";
             DateTime checkTimes1 = datevalue1.AddMinutes(15);
-            DirectoryInfo d = new DirectoryInfo(pathDirDelete);
-            var printmen = d.GetFiles().OrderByDescending(p => p.CreationTime).ToArray();
+            DirectoryInfo printDir = new DirectoryInfo(pathDirDelete);
+            var receipts = printDir.GetFiles().OrderByDescending(p => p.CreationTime).ToArray();
             for (int i = 0; i < deleteTicketArray.Length; i++)
             {
-                if (i < printmen.Length)
+                if (i < receipts.Length)
                 {
-                    TmainLogic.printObj.path = printmen[i].DirectoryName + "/" + printmen[i].Name;
+                    TmainLogic.printObj.path = receipts[i].DirectoryName + "/" + receipts[i].Name;
                 }
 
-                if (deleteTicketArray[i].Length > 3 && (((printmen[i].CreationTime - checkTimes1).TotalMinutes < 15)))
+                if (deleteTicketArray[i].Length > 3 && (((receipts[i].CreationTime - checkTimes1).TotalMinutes < 15)))
                 {
                     taskdone = false;
 
@@ -992,7 +985,7 @@ public class apiMain : MonoBehaviour
 
 
         Debug.Log(www.downloadHandler.text);
-        string jasonString = "{\"api_result\":" + www.downloadHandler.text + "}";
+        string wrapjson = "{\"api_result\":" + www.downloadHandler.text + "}";
         if (www.error != null)
         {
             loginID.networkError = "Slow Connection Detected";
@@ -1001,7 +994,7 @@ public class apiMain : MonoBehaviour
         }
         else
         {
-            reqArray = JsonUtility.FromJson<balanceclassArray>(jasonString);
+            reqArray = JsonUtility.FromJson<balanceclassArray>(wrapjson);
 
             TmainLogic.mainMoney = reqArray.api_result[0].BALANCE_POINTS;
             mainMoneyText.text = TmainLogic.mainMoney.ToString("f0");
@@ -1185,9 +1178,9 @@ public class apiMain : MonoBehaviour
                 timer = 898;
             }
 
-            var component_ = TimeSpan.Parse("07:45");
-            var component1_ = DateTime.Now.TimeOfDay;
-            if (component_ > component1_)
+            var openingTime = TimeSpan.Parse("07:45");
+            var timeNow = DateTime.Now.TimeOfDay;
+            if (openingTime > timeNow)
             {
                 SceneManager.LoadScene(4);
             }
@@ -1332,25 +1325,25 @@ public class apiMain : MonoBehaviour
     {
 
 
-        string ab;
+        string drawTime;
         if (advancebet.selectedTimes.Count > 0)
         {
-            ab = DateTime.Parse(advancebet.selectedTimes[advanceDate]).ToString("HH:mm");
+            drawTime = DateTime.Parse(advancebet.selectedTimes[advanceDate]).ToString("HH:mm");
             advanceDate++;
             Debug.Log(advanceDate);
         }
         else
         {
             Debug.Log(datevalueSix);
-            ab = datevalueSix.ToString("HH:mm");
+            drawTime = datevalueSix.ToString("HH:mm");
         }
         resultInfo returnArray = new resultInfo();
         WWWForm form = new WWWForm();
 
 
-        Debug.Log(ab);
+        Debug.Log(drawTime);
 
-        form.AddField("drawtime", ab);
+        form.AddField("drawtime", drawTime);
         Debug.Log(int.Parse(currentdrawid) + 1);
         form.AddField("drawid", (int.Parse(currentdrawid) + 1));
         Debug.Log(loginID.logedId);
@@ -1413,7 +1406,7 @@ public class apiMain : MonoBehaviour
                     string betId = returnArray.redt;
                     advBetDelete = advBetDelete + ticketNumber + ",";
 
-                    TmainLogic.printObj.GenerateFile(ticketNumber, ab, betId);
+                    TmainLogic.printObj.GenerateFile(ticketNumber, drawTime, betId);
                     oneTime = false;
                     ticketNumPrint.text = ticketNumber;
                     if (TmainLogic.sceneNum == 3)
@@ -1662,21 +1655,21 @@ public class apiMain : MonoBehaviour
             }
             timeSelect.options.Clear();
 
-            string ceva = "";
-            List<string> a = new List<string>();
+            string drawResult = "";
+            List<string> timesList = new List<string>();
             results.Clear();
             resultsData.Clear();
             for (int i = 0; i < reqArray.api_result.Length; i = i + 3)
             {
                 for (int k = i; k < (i + 3); k++)
                 {
-                    ceva += reqArray.api_result[k].result;
+                    drawResult += reqArray.api_result[k].result;
                 }
                 string times = DateTime.Parse(reqArray.api_result[i].drawtimeFULL).ToString("hh:mm tt");
-                resultsData.Add(times, ceva);
-                a.Add(times);
+                resultsData.Add(times, drawResult);
+                timesList.Add(times);
                 timeSelect.options.Add(new TMP_Dropdown.OptionData(times));
-                ceva = "";
+                drawResult = "";
             }
 
             for (int i = 0; i < 10; i++)
@@ -1684,36 +1677,34 @@ public class apiMain : MonoBehaviour
                 for (int j = i; j < reqArray.api_result.Length; j = j + 10)
                 {
                     string times = DateTime.Parse(reqArray.api_result[j].drawtimeFULL).ToString("hh:mm tt");
-                    ceva += "(  " + times;
-                    ceva += reqArray.api_result[j].result;
+                    drawResult += "(  " + times;
+                    drawResult += reqArray.api_result[j].result;
                 }
-                resultsData.Add("result" + i.ToString(), ceva);
-                Debug.Log(ceva);
-                ceva = "";
+                resultsData.Add("result" + i.ToString(), drawResult);
+                Debug.Log(drawResult);
+                drawResult = "";
             }
-            string[] testSplit = resultsData[a[0]].Split(char.Parse(","));
+            string[] numbers = resultsData[timesList[0]].Split(char.Parse(","));
 
-            for (int i = 0; i < testSplit.Length; i++)
+            for (int i = 0; i < numbers.Length; i++)
             {
-                if (!string.IsNullOrWhiteSpace(testSplit[i]))
+                if (!string.IsNullOrWhiteSpace(numbers[i]))
                 {
-                    results.Add(testSplit[i]);
+                    results.Add(numbers[i]);
                 }
 
             }
 
             results.Sort();
 
-            int housing = 0;
             foreach (string entry in results)
             {
-                housing++;
                 char one = entry[1];
                 char two = entry[2];
 
-                string locater = one.ToString() + two.ToString();
-                resultsText[int.Parse(locater)].text += entry;
-                resultsText[int.Parse(locater)].color = Color.white;
+                string slot = one.ToString() + two.ToString();
+                resultsText[int.Parse(slot)].text += entry;
+                resultsText[int.Parse(slot)].color = Color.white;
             }
             timeSelectText.text = DateTime.Parse(reqArray.api_result[0].drawtimeFULL).ToString("hh:mm tt");
 
@@ -1733,12 +1724,12 @@ public class apiMain : MonoBehaviour
         results.Clear();
 
 
-        string[] testSplit = resultsData[timeSelectText.text].Split(char.Parse(","));
-        for (int i = 0; i < testSplit.Length; i++)
+        string[] numbers = resultsData[timeSelectText.text].Split(char.Parse(","));
+        for (int i = 0; i < numbers.Length; i++)
         {
-            if (!string.IsNullOrWhiteSpace(testSplit[i]))
+            if (!string.IsNullOrWhiteSpace(numbers[i]))
             {
-                results.Add(testSplit[i]);
+                results.Add(numbers[i]);
             }
 
         }
@@ -1749,8 +1740,8 @@ public class apiMain : MonoBehaviour
             char one = entry[1];
             char two = entry[2];
 
-            string locater = one.ToString() + two.ToString();
-            resultsText[int.Parse(locater)].text += entry;
+            string slot = one.ToString() + two.ToString();
+            resultsText[int.Parse(slot)].text += entry;
         }
 
     }
@@ -1768,41 +1759,40 @@ public class apiMain : MonoBehaviour
             indiPanel.SetActive(true);
             timesDrop.interactable = false;
             results.Clear();
-            int bn = int.Parse(EventSystem.current.currentSelectedGameObject.name);
+            int index = int.Parse(EventSystem.current.currentSelectedGameObject.name);
 
-            splitarray = resultsData["result" + bn.ToString()].Split(char.Parse("("));
-            int x = 0;
+            splitarray = resultsData["result" + index.ToString()].Split(char.Parse("("));
+            int cur = 0;
 
             Debug.Log(splitarray[0]);
 
-            indiResultsSep gg = null;
+            indiResultsSep curScript = null;
             for (int i = 1; i < splitarray.Length; i++)
             {
-                string[] splittingDoge = splitarray[i].Split(char.Parse(","));
+                string[] resultToCheck = splitarray[i].Split(char.Parse(","));
 
-                gg = Instantiate(indiObj, indiParent).GetComponent<indiResultsSep>();
-                for (int j = 0; j < splittingDoge.Length; j++)
+                curScript = Instantiate(indiObj, indiParent).GetComponent<indiResultsSep>();
+                for (int j = 0; j < resultToCheck.Length; j++)
                 {
                     if (j > 0)
                     {
-                        splittingDoge[j] = splittingDoge[j].TrimStart();
+                        resultToCheck[j] = resultToCheck[j].TrimStart();
                     }
-                    results.Add(splittingDoge[j]);
+                    results.Add(resultToCheck[j]);
                 }
                 foreach (string entry in results)
                 {
                     char one = entry[1];
                     Debug.Log(one.ToString());
-                    one = entry[1];
-                    if (int.TryParse(one.ToString(), out x))
+                    if (int.TryParse(one.ToString(), out cur))
                     {
-                        Debug.Log(x);
-                        Debug.Log(gg.gameObject.name);
-                        gg.nums[x + 1].text += entry;
+                        Debug.Log(cur);
+                        Debug.Log(curScript.gameObject.name);
+                        curScript.nums[cur + 1].text += entry;
                     }
                     else
                     {
-                        gg.nums[0].text = entry;
+                        curScript.nums[0].text = entry;
                     }
 
                 }
@@ -1825,8 +1815,8 @@ public class apiMain : MonoBehaviour
             indiPanel.SetActive(true);
             timesDrop.interactable = false;
             results.Clear();
-            int x = 0;
-            indiResultsSep gg = null;
+            int cur = 0;
+            indiResultsSep curScript = null;
             splitarray = null;
             for (int num = 0; num < 2; num++)
             {
@@ -1834,35 +1824,34 @@ public class apiMain : MonoBehaviour
                 splitarray = resultsData["result" + num.ToString()].Split(char.Parse("("));
                 for (int i = 1; i < splitarray.Length; i++)
                 {
-                    string[] splittingDoge = splitarray[i].Split(char.Parse(","));
+                    string[] resultToCheck = splitarray[i].Split(char.Parse(","));
                     if (num == 0)
                     {
-                        gg = Instantiate(indiObj, indiParent).GetComponent<indiResultsSep>();
+                        curScript = Instantiate(indiObj, indiParent).GetComponent<indiResultsSep>();
 
                     }
                     else
                     {
-                        gg = Instantiate(indiObj, indiParentTwo).GetComponent<indiResultsSep>();
+                        curScript = Instantiate(indiObj, indiParentTwo).GetComponent<indiResultsSep>();
                     }
-                    for (int j = 0; j < splittingDoge.Length; j++)
+                    for (int j = 0; j < resultToCheck.Length; j++)
                     {
                         if (j > 0)
                         {
-                            splittingDoge[j] = splittingDoge[j].TrimStart();
+                            resultToCheck[j] = resultToCheck[j].TrimStart();
                         }
-                        results.Add(splittingDoge[j]);
+                        results.Add(resultToCheck[j]);
                     }
                     foreach (string entry in results)
                     {
                         char one = entry[1];
-                        one = entry[1];
-                        if (int.TryParse(one.ToString(), out x))
+                        if (int.TryParse(one.ToString(), out cur))
                         {
-                            gg.nums[1].text += entry.Substring(entry.Length - 2) + " ";
+                            curScript.nums[1].text += entry.Substring(entry.Length - 2) + " ";
                         }
                         else
                         {
-                            gg.nums[0].text = entry;
+                            curScript.nums[0].text = entry;
                         }
 
                     }
@@ -1909,7 +1898,6 @@ public class apiMain : MonoBehaviour
         {
             reqArray = JsonUtility.FromJson<resultsApi>(wrapjson);
             dateClear.text = "20" + year.options[year.value].text + " - " + month.options[month.value].text + " - " + day.options[day.value].text;
-            List<string> tyv = new List<string>();
 
             foreach (Transform child in indiParent.transform)
             {
@@ -1918,8 +1906,8 @@ public class apiMain : MonoBehaviour
 
             for (int i = 0; i < reqArray.api_result.Length; i++)
             {
-                indiResultsSepOne gg = Instantiate(indiObj, indiParent).GetComponent<indiResultsSepOne>();
-                gg.nums.text = reqArray.api_result[i].drawtime + "      " + reqArray.api_result[i].result.Substring(3);
+                indiResultsSepOne curScript = Instantiate(indiObj, indiParent).GetComponent<indiResultsSepOne>();
+                curScript.nums.text = reqArray.api_result[i].drawtime + "      " + reqArray.api_result[i].result.Substring(3);
             }
         }
     }

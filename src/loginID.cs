@@ -200,9 +200,9 @@ public class loginID : MonoBehaviour
                 sponsorId = resultData.AgentID;
                 password = passwordText;
                 PlayerPrefs.SetString("playerName", logedId);
-                TimeSpan ss = TimeSpan.Parse("07:45");
-                TimeSpan sst = DateTime.Now.TimeOfDay;
-                if (ss > sst) {
+                TimeSpan openingTime = TimeSpan.Parse("07:45");
+                TimeSpan timeNow = DateTime.Now.TimeOfDay;
+                if (openingTime > timeNow) {
                     SceneManager.LoadScene(4);
 
                 }
