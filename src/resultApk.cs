@@ -152,7 +152,7 @@ public class resultApk : MonoBehaviour
     }
     IEnumerator otherResultsFunc()
     {
-        resultsApi hockeyMarker = new resultsApi();
+        resultsApi reqArray = new resultsApi();
 
 
         // The year option is prefixed with "20", so the year dropdown holds two-digit years,
@@ -163,8 +163,8 @@ public class resultApk : MonoBehaviour
 
         // Wraps the server's bare JSON array in an object, because JsonUtility cannot parse a
         // top-level array.
-        string strans = "{\"api_result\":" + www.downloadHandler.text + "}";
-        Debug.Log(strans);
+        string wrapjson = "{\"api_result\":" + www.downloadHandler.text + "}";
+        Debug.Log(wrapjson);
         if (www.error != null)
         {
             loginID.networkError = "Slow Connection Detected";
@@ -174,19 +174,18 @@ public class resultApk : MonoBehaviour
         }
         else
         {
-            hockeyMarker = JsonUtility.FromJson<resultsApi>(strans);
-            List<string> results = new List<string>();
+            reqArray = JsonUtility.FromJson<resultsApi>(wrapjson);
             foreach (Transform item in formParents[1].transform)
             {
                 Destroy(item.gameObject);
             }
-            for (int markerInewstrings = 0; markerInewstrings < hockeyMarker.api_result.Length; markerInewstrings++)
+            for (int i = 0; i < reqArray.api_result.Length; i++)
             {
                 
-                indiResultsSepOne mainshit = Instantiate(hockeyPref, formParents[1]).GetComponent<indiResultsSepOne>();
+                indiResultsSepOne curScript = Instantiate(hockeyPref, formParents[1]).GetComponent<indiResultsSepOne>();
                 // Substring(3) drops the first three characters of each result and throws if the
                 // result is shorter than three.
-                mainshit.nums.text = hockeyMarker.api_result[markerInewstrings].drawtime+"      "+ hockeyMarker.api_result[markerInewstrings].result.Substring(3);
+                curScript.nums.text = reqArray.api_result[i].drawtime+"      "+ reqArray.api_result[i].result.Substring(3);
                
 
             }

@@ -122,7 +122,7 @@ public class resultsIndiApk : MonoBehaviour
 
     public void dayAdjust()
     {
-        int stor = day.value;
+        int dayValue = day.value;
         if (month.value == 1)
         {
             day.ClearOptions();
@@ -137,7 +137,7 @@ public class resultsIndiApk : MonoBehaviour
                     day.options.Add(new TMP_Dropdown.OptionData(i.ToString()));
                 }
             }
-            day.value = stor;
+            day.value = dayValue;
         }
         else if (dayContain.Contains(month.value))
         {
@@ -153,7 +153,7 @@ public class resultsIndiApk : MonoBehaviour
                     day.options.Add(new TMP_Dropdown.OptionData(i.ToString()));
                 }
             }
-            day.value = stor;
+            day.value = dayValue;
         }
         else
         {
@@ -169,7 +169,7 @@ public class resultsIndiApk : MonoBehaviour
                     day.options.Add(new TMP_Dropdown.OptionData(i.ToString()));
                 }
             }
-            day.value = stor;
+            day.value = dayValue;
         }
 
     }
@@ -234,9 +234,9 @@ public class resultsIndiApk : MonoBehaviour
         Debug.Log(loginID.url + "Fun_GET_sp_searchresult_datewise?DRAWDATE1=20" + year.options[year.value].text + "-" + month.options[month.value].text + "-" + day.options[day.value].text);
 
         yield return www.SendWebRequest();
-        string jsonEdit = "{\"api_result\":" + www.downloadHandler.text + "}";
+        string wrapjson = "{\"api_result\":" + www.downloadHandler.text + "}";
 
-        Debug.Log(jsonEdit);
+        Debug.Log(wrapjson);
         if (www.error != null)
         {
             loginID.networkError = "Slow Connection Detected";
@@ -245,7 +245,7 @@ public class resultsIndiApk : MonoBehaviour
         }
         else
         {
-            apiResults = JsonUtility.FromJson<resultsApi>(jsonEdit);
+            apiResults = JsonUtility.FromJson<resultsApi>(wrapjson);
             timeSelect.options.Clear();
             string drawResult = "";
             List<string> timesList = new List<string>();
@@ -300,14 +300,14 @@ public class resultsIndiApk : MonoBehaviour
 
             results.Clear();
 
-            string[] resulsToShuffle = resultsData[timeSelect.options[i].text].Split(char.Parse(","), StringSplitOptions.None);
-            Array.Sort(resulsToShuffle);
-            foreach (string re in resulsToShuffle)
+            string[] numbers = resultsData[timeSelect.options[i].text].Split(char.Parse(","), StringSplitOptions.None);
+            Array.Sort(numbers);
+            foreach (string number in numbers)
             {
-                if (re.Length > 0)
+                if (number.Length > 0)
                 {
                     countResult += 1;
-                    resultPrefFile.results.text += re + " ";
+                    resultPrefFile.results.text += number + " ";
                     if (countResult > 9)
                     {
                         resultPrefFile.results.text += "\n";
@@ -340,10 +340,10 @@ public class resultsIndiApk : MonoBehaviour
         viewButton.interactable = false;
         timesDrop.interactable = false;
         results.Clear();
-        int time = int.Parse(EventSystem.current.currentSelectedGameObject.name);
-        string[] resultSep = resultsData["result" + time.ToString()].Split(char.Parse("("),StringSplitOptions.None);
+        int index = int.Parse(EventSystem.current.currentSelectedGameObject.name);
+        string[] resultSep = resultsData["result" + index.ToString()].Split(char.Parse("("),StringSplitOptions.None);
         int cur;
-        Debug.Log(resultsData["result" + time.ToString()]);
+        Debug.Log(resultsData["result" + index.ToString()]);
         indiResultsSep curScript=null;
         for (int j = 1; j < resultSep.Length; j++)
         {
@@ -384,12 +384,12 @@ public class resultsIndiApk : MonoBehaviour
         viewButton.interactable = true;
         timesDrop.interactable = true;
     }
-    IEnumerator bonusNumber(magicResultPRef mag,int l)
+    IEnumerator bonusNumber(magicResultPRef mag,int drawsBack)
     {
         bonusClasses results = new bonusClasses();
         int drawid = int.Parse(drawId);
-        UnityWebRequest www = UnityWebRequest.Get(loginID.url + "Get_WinType_details?drawid="+(drawid-l).ToString());
-        Debug.Log(loginID.url + "Get_WinType_details?drawid=" + (drawid - l).ToString());
+        UnityWebRequest www = UnityWebRequest.Get(loginID.url + "Get_WinType_details?drawid="+(drawid-drawsBack).ToString());
+        Debug.Log(loginID.url + "Get_WinType_details?drawid=" + (drawid - drawsBack).ToString());
         yield return www.SendWebRequest();
 
         if (www.error != null)
@@ -407,11 +407,11 @@ public class resultsIndiApk : MonoBehaviour
             {
                 Debug.Log(results.bonus[0].number);
                 string[] numbers = mag.results.text.Split(' ');
-                for (int oo = 0; oo < numbers.Length; oo++)
+                for (int k = 0; k < numbers.Length; k++)
                 {
-                    if (numbers[oo] == results.bonus[0].number)
+                    if (numbers[k] == results.bonus[0].number)
                     {
-                        numbers[oo] += "(" + results.bonus[0].wintype + ") ";
+                        numbers[k] += "(" + results.bonus[0].wintype + ") ";
                         break;
                     }
 
@@ -428,15 +428,15 @@ public class resultsIndiApk : MonoBehaviour
     }
     public IEnumerator lastfiveAPI()
     {
-        lastfiveObj lessResult = new lastfiveObj();
+        lastfiveObj reqArray = new lastfiveObj();
         UnityWebRequest www = UnityWebRequest.Get(loginID.url+"Fun_sp_lastresult/?RETAILERID="+loginID.logedId);
         Debug.Log(loginID.url+"Fun_sp_lastresult/?RETAILERID="+loginID.logedId);
         www.timeout = 10;
         yield return www.SendWebRequest();
 
-        string jsonEdit = "{\"api_result\":"+www.downloadHandler.text+"}";
+        string wrapjson = "{\"api_result\":"+www.downloadHandler.text+"}";
 
-        Debug.Log(jsonEdit);
+        Debug.Log(wrapjson);
         if (www.error != null)
         {
             loginID.networkError = "Slow Connection Detected";
@@ -445,8 +445,8 @@ public class resultsIndiApk : MonoBehaviour
         }
         else
         {
-            lessResult = JsonUtility.FromJson<lastfiveObj>(jsonEdit);
-            drawId = lessResult.api_result[0].DrawID;
+            reqArray = JsonUtility.FromJson<lastfiveObj>(wrapjson);
+            drawId = reqArray.api_result[0].DrawID;
             StartCoroutine(resultsFunc());
 
         }
