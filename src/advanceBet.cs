@@ -61,7 +61,7 @@ public class advanceBet : MonoBehaviour
     public void onOutSelect()
     {
         enabledObj = 0;
-        DateTime nowsssTime = MainLogic.apimain.datevalue1;
+        DateTime time = MainLogic.apimain.datevalue1;
         for (int i = 0; i < timeToogles.Length; i++)
         {
             timeToogles[i].gameObject.SetActive(false);
@@ -72,25 +72,25 @@ public class advanceBet : MonoBehaviour
         // Uses a fixed 52 slots and only hours from 10 to 21, starting at 10:00 when the draw is
         // earlier. Once the time leaves that window it stops advancing, so later slots stay hidden.
         // timeToogles needs at least 52 entries.
-        while (nowsssTime.Hour < 10)
+        while (time.Hour < 10)
         {
-            nowsssTime = nowsssTime.AddMinutes(15);
+            time = time.AddMinutes(15);
         }
         for (int i = 0; i < 52; i++)
         {
-            Debug.Log(nowsssTime.Hour);
-            if (nowsssTime.Hour < 22 && nowsssTime.Hour > 9)
+            Debug.Log(time.Hour);
+            if (time.Hour < 22 && time.Hour > 9)
             {
                 enabledObj++;
                 timeToogles[i].gameObject.SetActive(true);
-                timeToogles[i].times = nowsssTime.ToString("t");
-                timeToogles[i].time.text = nowsssTime.ToString("hh:mm");
+                timeToogles[i].times = time.ToString("t");
+                timeToogles[i].time.text = time.ToString("hh:mm");
                 if (selectedTimes.Contains(timeToogles[i].times))
                 {
                     timeToogles[i].thisToggle.isOn = true;
                 }
 
-                nowsssTime = nowsssTime.AddMinutes(15);
+                time = time.AddMinutes(15);
             }
 
         }
@@ -123,18 +123,18 @@ public class advanceBet : MonoBehaviour
     }
     public void numSelect()
     {
-        int numbs = 0;
+        int count = 0;
         if (!selectNums.gameObject.activeInHierarchy)
         {
             if (MainLogic.sceneNum == 2)
             {
-                int.TryParse(outSelectNums.text, out numbs);
+                int.TryParse(outSelectNums.text, out count);
             }
            
         }
         else
         {
-            int.TryParse(selectNums.text, out numbs);
+            int.TryParse(selectNums.text, out count);
         }
         
         for (int i = 0; i < timeToogles.Length; i++)
@@ -143,9 +143,9 @@ public class advanceBet : MonoBehaviour
         }
         if (!selectNums.gameObject.activeInHierarchy)
         {
-            // Checks the first numbs visible toggles. The count must lie from 1 to enabledObj, and
-            // the loop re-parses the text, which here equals numbs.
-            if (numbs > 0 && numbs <= enabledObj)
+            // Checks the first count visible toggles. The count must lie from 1 to enabledObj, and
+            // the loop re-parses the text, which here equals count.
+            if (count > 0 && count <= enabledObj)
             {
                 for (int i = 0; i < int.Parse(outSelectNums.text); i++)
                 {
@@ -155,7 +155,7 @@ public class advanceBet : MonoBehaviour
         }
         else
         {
-            if (numbs > 0 && numbs <= enabledObj)
+            if (count > 0 && count <= enabledObj)
             {
                 for (int i = 0; i < int.Parse(selectNums.text); i++)
                 {

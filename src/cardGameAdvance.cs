@@ -23,8 +23,8 @@ public class cardGameAdvance : MonoBehaviour
     private void OnEnable()
     {
         enabledObj = 0;
-        System.DateTime tempTotalAmount = MainLogic.dateValue5;
-        int tempTotal = 0;
+        System.DateTime time = MainLogic.dateValue5;
+        int total = 0;
         for (int i = 0; i < timeToogles.Length; i++)
         {
             timeToogles[i].gameObject.SetActive(false);
@@ -35,23 +35,23 @@ public class cardGameAdvance : MonoBehaviour
         // Up to 52 slots from dateValue5, or from 10:00 when it is earlier, one per 15 minutes, kept
         // only while the hour is 10 to 21, so 10:00 to 21:45 is 48 slots. The array must hold at
         // least 52 entries.
-        while (tempTotalAmount.Hour < 10)
+        while (time.Hour < 10)
         {
-            tempTotalAmount = tempTotalAmount.AddMinutes(15);
+            time = time.AddMinutes(15);
         }
         for (int i = 0; i < 52; i++)
         {
-            Debug.Log(tempTotalAmount.Hour);
-            if (tempTotalAmount.Hour < 22 && tempTotalAmount.Hour > 9)
+            Debug.Log(time.Hour);
+            if (time.Hour < 22 && time.Hour > 9)
             {
                 Debug.Log("df");
-                tempTotal++;
+                total++;
                 timeToogles[i].gameObject.SetActive(true);
                 enabledObj++;
                 // times uses the culture's short-time pattern and is the key matched against
                 // selectedTimes; time.text uses a 12-hour "hh:mm" display.
-                timeToogles[i].times = tempTotalAmount.ToString("t");
-                timeToogles[i].time.text = tempTotalAmount.ToString("hh:mm");
+                timeToogles[i].times = time.ToString("t");
+                timeToogles[i].time.text = time.ToString("hh:mm");
                 if (selectedTimes.Contains(timeToogles[i].times))
                 {
                     timeToogles[i].thisToggle.isOn = true;
@@ -59,10 +59,10 @@ public class cardGameAdvance : MonoBehaviour
 
                 // The time only advances inside the in-range branch, so once a slot passes 21:45
                 // every remaining pass is skipped.
-                tempTotalAmount = tempTotalAmount.AddMinutes(15);
+                time = time.AddMinutes(15);
             }
         }
-        totalText.text = "Remaining Draw : " + tempTotal.ToString();
+        totalText.text = "Remaining Draw : " + total.ToString();
     }
 
     public void delect()
@@ -74,8 +74,8 @@ public class cardGameAdvance : MonoBehaviour
 
     public void numSelect()
     {
-        int temp=0;
-        int.TryParse(selectNums.text, out temp);
+        int count=0;
+        int.TryParse(selectNums.text, out count);
         for (int i = 0; i < timeToogles.Length; i++)
         {
             timeToogles[i].thisToggle.isOn = false;
@@ -84,7 +84,7 @@ public class cardGameAdvance : MonoBehaviour
         Debug.Log(selectNums.text);
         // Only counts from 1 to the number of shown slots tick toggles, starting with the earliest
         // slot; other input leaves all toggles off.
-        if (temp>0 && temp<=enabledObj)
+        if (count>0 && count<=enabledObj)
         {
 
             for (int i = 0; i < int.Parse(selectNums.text); i++)

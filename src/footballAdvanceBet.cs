@@ -23,8 +23,8 @@ public class footballAdvanceBet : MonoBehaviour
     {
         enabledObj = 0;
         // Skips the current slot: if dateValue5 is 10:00, the first slot offered is 10:15.
-        System.DateTime tempTotalAmount = MainLogic.dateValue5.AddMinutes(15);
-        int tempTotal = 0;
+        System.DateTime time = MainLogic.dateValue5.AddMinutes(15);
+        int total = 0;
         for (int i = 0; i < timeToogles.Length; i++)
         {
             timeToogles[i].gameObject.SetActive(false);
@@ -34,30 +34,30 @@ public class footballAdvanceBet : MonoBehaviour
         }
         // Same 52-pass scan as cardGameAdvance, from 10:00 when the slot is earlier; the in-range
         // window is still hour 10 to 21.
-        while (tempTotalAmount.Hour < 10)
+        while (time.Hour < 10)
         {
-            tempTotalAmount = tempTotalAmount.AddMinutes(15);
+            time = time.AddMinutes(15);
         }
         for (int i = 0; i < 52; i++)
         {
-            Debug.Log(tempTotalAmount.Hour);
-            if (tempTotalAmount.Hour < 22 && tempTotalAmount.Hour > 9)
+            Debug.Log(time.Hour);
+            if (time.Hour < 22 && time.Hour > 9)
             {
                 Debug.Log("df");
-                tempTotal++;
+                total++;
                 timeToogles[i].gameObject.SetActive(true);
                 enabledObj++;
-                timeToogles[i].times = tempTotalAmount.ToString("t");
-                timeToogles[i].time.text = tempTotalAmount.ToString("hh:mm");
+                timeToogles[i].times = time.ToString("t");
+                timeToogles[i].time.text = time.ToString("hh:mm");
                 if (selectedTimes.Contains(timeToogles[i].times))
                 {
                     timeToogles[i].thisToggle.isOn = true;
                 }
 
-                tempTotalAmount = tempTotalAmount.AddMinutes(15);
+                time = time.AddMinutes(15);
             }
         }
-        totalText.text = "Remaining Draw : " + tempTotal.ToString();
+        totalText.text = "Remaining Draw : " + total.ToString();
     }
 
     public void delect()
@@ -68,8 +68,8 @@ public class footballAdvanceBet : MonoBehaviour
 
     public void numSelect()
     {
-        int temp = 0;
-        int.TryParse(selectNums.text, out temp);
+        int count = 0;
+        int.TryParse(selectNums.text, out count);
         for (int i = 0; i < timeToogles.Length; i++)
         {
             timeToogles[i].thisToggle.isOn = false;
@@ -78,7 +78,7 @@ public class footballAdvanceBet : MonoBehaviour
         Debug.Log(selectNums.text);
         // Accepts counts from 1 up to the number of visible slots; anything else clears all
         // toggles.
-        if (temp > 0 && temp <= enabledObj)
+        if (count > 0 && count <= enabledObj)
         {
 
             for (int i = 0; i < int.Parse(selectNums.text); i++)
