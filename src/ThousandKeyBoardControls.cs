@@ -180,7 +180,7 @@ public class ThousandKeyBoardControls : MonoBehaviour
 
         if (Input.GetKeyDown(KeyCode.Return))
         {
-            TMP_InputField buffer = thousandml.apimain.scanNum;
+            TMP_InputField scanField = thousandml.apimain.scanNum;
 
             // Clears the focused field, unless it is the scan field, now and again after 0.5 s, so
             // text that reaches the field after this frame is also removed.
@@ -188,14 +188,14 @@ public class ThousandKeyBoardControls : MonoBehaviour
             {
                 // Try to get the TMP_InputField component from the current selected GameObject
                 var selectedInputField = EventSystem.current.currentSelectedGameObject.GetComponent<TMP_InputField>();
-                if (selectedInputField != null && selectedInputField != buffer)
+                if (selectedInputField != null && selectedInputField != scanField)
                 {
                     selectedInputField.text = "";
                     StartCoroutine(clearInput(selectedInputField));
                 }
             }
 
-            string converted = thousandml.apimain.scannedDataBuffer.ToString();
+            string converted = thousandml.apimain.scannedDataBuffer;
             Debug.Log("Raw Scanned Data: " + converted);
 
             byte[] bytes = Encoding.Default.GetBytes(converted);
@@ -206,7 +206,7 @@ public class ThousandKeyBoardControls : MonoBehaviour
 
             // Moves focus to the scan field before filling it with the decoded text.
             EventSystem.current.SetSelectedGameObject(thousandml.apimain.scanNum.gameObject);
-            buffer.text = converted;
+            scanField.text = converted;
         }
     }
     IEnumerator clearInput(TMP_InputField selectedInputField)

@@ -27,11 +27,9 @@ public class buttonHoldTripleFun : MonoBehaviour
     /// </summary>
     public void inputMoney()
     {
-        var inputnum = 0;
-        int Val;
+        int inputnum;
         var currentBet = GetComponent<buttonHoldTripleFun>();
-        parseDone = int.TryParse(inputField.text, out Val);
-        inputnum = Val;
+        parseDone = int.TryParse(inputField.text, out inputnum);
         if (parseDone)
         {
             if (funtarget.familytree)
@@ -164,7 +162,7 @@ public class buttonHoldTripleFun : MonoBehaviour
             if (funtarget.mainMoney >= inmoney)
             {
                 middleMoney = inmoney;
-                if (middleMoney > 999)
+                if (middleMoney >= thousandmainLogic.limit)
                 {
                     middleMoney = thisVal;
                 }
@@ -193,7 +191,7 @@ public class buttonHoldTripleFun : MonoBehaviour
         if (!funtarget.hockeyDont)
         {
             middleMoney = middleMoney + mon;
-            if (middleMoney > 999 || middleMoney < 0)
+            if (middleMoney >= thousandmainLogic.limit || middleMoney < 0)
             {
                 middleMoney = thisVal;
             }

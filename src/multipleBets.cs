@@ -20,25 +20,25 @@ public class multipleBets : MonoBehaviour
 
     public void horiZontalRows()
     {
-        var isfocu = false;
+        var isFocused = false;
         tc.field = int.Parse(gameObject.name);
         tc.calKun = tc.field;
         if (tmpIn.isFocused)
         {
-            isfocu = true;
+            isFocused = true;
         }
 
-        int inputMON;
-        if (int.TryParse(tmpIn.text, out inputMON))
+        int inputMoney;
+        if (int.TryParse(tmpIn.text, out inputMoney))
         {
             // Example: money 20 and input 50 give +30. Money 20 and input 10 give -10.
-            if (money > inputMON)
+            if (money > inputMoney)
             {
-                inputMON = -(money - inputMON);
+                inputMoney = -(money - inputMoney);
             }
             else
             {
-                inputMON = inputMON - money;
+                inputMoney = inputMoney - money;
             }
 
             // Covers the cells from Name to Name+9. allTarget must have at least Name+10 entries.
@@ -46,11 +46,11 @@ public class multipleBets : MonoBehaviour
             {
                 if (thousandml.allTarget[i].gameObject.activeInHierarchy)
                 {
-                    thousandml.allTarget[i].assignMoneyFuncOut(inputMON, isfocu);
+                    thousandml.allTarget[i].assignMoneyFuncOut(inputMoney, isFocused);
                 }
             }
 
-            money = money + inputMON;
+            money = money + inputMoney;
         }
         else
         {
@@ -59,7 +59,7 @@ public class multipleBets : MonoBehaviour
             {
                 if (thousandml.allTarget[i].gameObject.activeInHierarchy)
                 {
-                    thousandml.allTarget[i].assignMoneyFuncOut(-money,isfocu);
+                    thousandml.allTarget[i].assignMoneyFuncOut(-money,isFocused);
                 }
             }
 
@@ -69,23 +69,23 @@ public class multipleBets : MonoBehaviour
 
     public void verticalRows()
     {
-        var isfocu = false;
+        var isFocused = false;
         tc.field = int.Parse(gameObject.name);
         tc.calKun = tc.field;
         if (tmpIn.isFocused)
         {
-            isfocu = true;
+            isFocused = true;
         }
-        int inputMON;
-        if (int.TryParse(tmpIn.text, out inputMON))
+        int inputMoney;
+        if (int.TryParse(tmpIn.text, out inputMoney))
         {
-            if (money > inputMON)
+            if (money > inputMoney)
             {
-                inputMON = -(money - inputMON);
+                inputMoney = -(money - inputMoney);
             }
             else
             {
-                inputMON = inputMON - money;
+                inputMoney = inputMoney - money;
             }
 
             thousandml.thousandOpti = true;
@@ -95,10 +95,10 @@ public class multipleBets : MonoBehaviour
             {
                 if (thousandml.allTarget[i].gameObject.activeInHierarchy)
                 {
-                    thousandml.allTarget[i].assignMoneyFuncOut(inputMON,isfocu);
+                    thousandml.allTarget[i].assignMoneyFuncOut(inputMoney,isFocused);
                 }
             }
-            money = money + inputMON;
+            money = money + inputMoney;
         }
         else
         {
@@ -107,7 +107,7 @@ public class multipleBets : MonoBehaviour
                 if (thousandml.allTarget[i].gameObject.activeInHierarchy)
                 {
 
-                    thousandml.allTarget[i].assignMoneyFuncOut(-money,isfocu);
+                    thousandml.allTarget[i].assignMoneyFuncOut(-money,isFocused);
                 }
             }
             money = 0;
