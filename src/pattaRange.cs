@@ -31,16 +31,16 @@ public class pattaRange : MonoBehaviour
         // 0 and the total updates.
         if (toField.text.Length == textLimit && fromField.text.Length == textLimit)
         {
-            int num1 = int.Parse(fromField.text);
-            int num2 = int.Parse(toField.text);
+            int fromNum = int.Parse(fromField.text);
+            int toNum = int.Parse(toField.text);
             // The start must be strictly below the end, or the end is cleared.
-            if (num1 < num2)
+            if (fromNum < toNum)
             {
                 Debug.Log(fromField.text.Length);
                 Debug.Log(toField.text.Length);
                 // Spans wider than limit clear the end field, for example limit 10 with 100 to
                 // 120.
-                if (num2 - num1 > limit)
+                if (toNum - fromNum > limit)
                 {
                     Debug.Log(fromField.text.Length);
                     Debug.Log(toField.text.Length);
@@ -69,7 +69,7 @@ public class pattaRange : MonoBehaviour
                             // The count includes both ends, so 100 to 105 gives 6; it is set and
                             // the total updated on each pass without a match, up to the first
                             // match.
-                            nums = (num2 - num1) + 1;
+                            nums = (toNum - fromNum) + 1;
                             apimain.calculateTotal();
                         }
                     }

@@ -53,9 +53,9 @@ public class print2 : MonoBehaviour
         // that order rather than on file times.
         if(i > 0)
         {
-            for(int o = 0; o < i; o++)
+            for(int k = 0; k < i; k++)
             {
-                fileinfolist[o].Delete();
+                fileinfolist[k].Delete();
             }
         }
         // The folder is re-read after deletion so the list matches what remains on disk.
@@ -148,12 +148,12 @@ public class print2 : MonoBehaviour
             // later disables its button.
             p.EnableRaisingEvents = true;
             string printed = CurrentDataPath;
-            p.Exited += (sender, e) => { string pathOwnName = printed.Substring(0, printed.Length - 4);File.Move(printed, pathOwnName + "     reprinted.pdf"); };
+            p.Exited += (sender, e) => { string pathChange = printed.Substring(0, printed.Length - 4);File.Move(printed, pathChange + "     reprinted.pdf"); };
 
         }
-        catch (System.Exception _exn)
+        catch (System.Exception e)
         {
-            UnityEngine.Debug.Log(_exn);
+            UnityEngine.Debug.Log(e);
         }
     }
     /// <summary>
@@ -200,7 +200,7 @@ public class print2 : MonoBehaviour
         // encoded value.
         Barcode128 code128 = new Barcode128();
         code128.TextAlignment = Element.ALIGN_LEFT;
-        code128.Code = wheelrotation.ticketNumprint.ToString();
+        code128.Code = wheelrotation.ticketNumprint;
         code128.StartStopText = false;
         code128.CodeType = Barcode.EAN13;
         code128.Extended = true;
@@ -340,9 +340,9 @@ public class print2 : MonoBehaviour
             p.Start();
 
         }
-        catch (System.Exception _exn)
+        catch (System.Exception e)
         {
-            UnityEngine.Debug.Log(_exn);
+            UnityEngine.Debug.Log(e);
         }
     }
     public void ViewFile()

@@ -67,10 +67,10 @@ public class printThousand : MonoBehaviour
         var counter = 0;
         var actualCounter = 0;
 
-        var lissFile = new List<FileInfo>();
+        var files = new List<FileInfo>();
         foreach (var file in info.GetFiles("*.pdf").OrderBy(f => f.Name))
         {
-            lissFile.Add(file);
+            files.Add(file);
             // Files after index no are counted for deletion, so no+1 receipts are kept. Example:
             // no 7 and 10 files give counter 2, which leaves 8 files.
             if (actualCounter>no)
@@ -87,7 +87,7 @@ public class printThousand : MonoBehaviour
             // The first counter files in name order, the oldest tickets, are the ones deleted.
             for (int i = 0; i < counter; i++)
             {
-                lissFile[i].Delete();
+                files[i].Delete();
                 
             }
         }
@@ -118,9 +118,9 @@ public class printThousand : MonoBehaviour
 
            // Reverses the filename encoding used in GenerateFile. It removes ".pdf", turns '_'
            // back into ':' and turns '(' into spaces for display.
-           string lot = listNewFile[i].Name.Substring(0,listNewFile[i].Name.Length-4).Replace("_" , ":").Replace("(","                ");
+           string label = listNewFile[i].Name.Substring(0,listNewFile[i].Name.Length-4).Replace("_" , ":").Replace("(","                ");
            
-           reprintObj[counter].textName.text=lot;
+           reprintObj[counter].textName.text=label;
            counter++;
        }
 
@@ -178,8 +178,8 @@ public class printThousand : MonoBehaviour
             var printed = CurrentDataPath;
             proc.Exited += (sender, args) =>
             {
-                var dt = printed.Substring(0,printed.Length-4);
-                File.Move(printed, dt+"     reprinted.pdf");
+                var pathChange = printed.Substring(0,printed.Length-4);
+                File.Move(printed, pathChange+"     reprinted.pdf");
             };
         }
         catch (Exception e)
@@ -193,14 +193,13 @@ public class printThousand : MonoBehaviour
     /// </summary>
     public void GenerateFile(String tickNum, String time , string re)
     {
-        var Regiontime = time;
         // Colons are not allowed in Windows filenames. reprint turns them back for display.
-        Regiontime = time.Replace(":", "_");
+        var fileTime = time.Replace(":", "_");
         if (wheelrotation.TmainLogic.sceneNum==3)
         {
               // The filename is ticket(time(points(.pdf. reprint relies on '(' as the separator.
               path = Application.dataPath + "/printHistory/hockey/" + tickNum +
-                      "(" + Regiontime +
+                      "(" + fileTime +
                       "(" + wheelrotation.TmainLogic.betMoney.ToString()+"(" + ".pdf";
         }
         else if (wheelrotation.TmainLogic.sceneNum==1)
@@ -208,14 +207,14 @@ public class printThousand : MonoBehaviour
             // Outside scene 3, the points in the filename are betMoney*2, the same figure printed
             // on the receipt.
             path = Application.dataPath + "/printHistory/thousand/" + tickNum +
-                     "(" + Regiontime +
+                     "(" + fileTime +
                    
                      "(" + (wheelrotation.TmainLogic.betMoney*2).ToString()+"(" + ".pdf";
         }
         else
         {
             path = Application.dataPath + "/printHistory/future/" + tickNum +
-                  "(" + Regiontime +
+                  "(" + fileTime +
                   "(" + (wheelrotation.TmainLogic.betMoney*2).ToString()+"(" + ".pdf";
         }
            
@@ -279,12 +278,10 @@ public class printThousand : MonoBehaviour
                 var form2 = new Paragraph(string.Format("   Num   Qty    Num   Qty    Num   Qty"), fontParagraph);
                 form2.Alignment = Element.ALIGN_LEFT;
                 doc.Add(form2);
-                Paragraph blanck = new Paragraph(string.Format("                             "), fontParagraph);
-                blanck.Alignment = Element.ALIGN_LEFT;
-                doc.Add(blanck);
+                Paragraph blank = new Paragraph(string.Format("                             "), fontParagraph);
+                blank.Alignment = Element.ALIGN_LEFT;
+                doc.Add(blank);
 
-                var i = 0;
-                var j = 0;
             Font fontTilte = FontFactory.GetFont("Arial", 9, Font.BOLD, BaseColor.Black);
             Font fontPrint = FontFactory.GetFont("Arial", 7, Font.BOLD, BaseColor.Black);
 
@@ -298,7 +295,6 @@ public class printThousand : MonoBehaviour
                 
                 foreach (var tuple in wheelrotation.TmainLogic.betvalue)
                 {
-                    j++;
                     columns = tuple.Key + "      " + tuple.Value.ToString();
 
                     tablePrint.AddCell(new PdfPCell(new Phrase(columns, fontPrint)));
@@ -306,77 +302,77 @@ public class printThousand : MonoBehaviour
 
                 // The two blank cells pad the last row of the 3-column table. Otherwise PdfPTable
                 // drops an incomplete final row.
-                for (var j2=0 ; j2 < (2); j2++)
+                for (var j=0 ; j < (2); j++)
                 {
                     tablePrint.AddCell(new PdfPCell(new Phrase("   ", fontPrint)));
                 }
             }
             else
             {
-                for (int j2 = 0; j2 < wheelrotation.fields.Length; j2++)
+                for (int j = 0; j < wheelrotation.fields.Length; j++)
                 {
-                    if (wheelrotation.fields[j2].inputfield.text.Length>1)
+                    if (wheelrotation.fields[j].inputfield.text.Length>1)
                     {
-                        columns = wheelrotation.fields[j2].objname + wheelrotation.fields[j2].inputfield.text+"    "+ wheelrotation.TmainLogic.multiplier.ToString();
+                        columns = wheelrotation.fields[j].objname + wheelrotation.fields[j].inputfield.text+"    "+ wheelrotation.TmainLogic.multiplier.ToString();
                 
                         tablePrint.AddCell(new PdfPCell(new Phrase(columns, fontPrint)));
                     }
                 }
                 
-                var result2 = "";
+                var str = "";
                 
                 // Only odd entries of pattarange are read.
-                for (var i2 = 1; i2 < wheelrotation.pattarange.Length; i2 += 2)
+                for (var i = 1; i < wheelrotation.pattarange.Length; i += 2)
                 {
-                    if (wheelrotation.pattarange[i2].toField.text.Length>1)
+                    if (wheelrotation.pattarange[i].toField.text.Length>1)
                     {
                         // Both range ends must be numeric whenever toField has more than one
                         // character, or int.Parse throws.
-                        var end2 = int.Parse(wheelrotation.pattarange[i2].toField.text);
-                        var start2 = int.Parse(wheelrotation.pattarange[i2].fromField.text);
-                        if (wheelrotation.pattarange[i2].pattaName.Length>3)
+                        var toNum = int.Parse(wheelrotation.pattarange[i].toField.text);
+                        var fromNum = int.Parse(wheelrotation.pattarange[i].fromField.text);
+                        if (wheelrotation.pattarange[i].pattaName.Length>3)
                         {
-                            UnityEngine.Debug.Log(wheelrotation.pattarange[i2].pattaName);
+                            UnityEngine.Debug.Log(wheelrotation.pattarange[i].pattaName);
                         
-                            for (var k2 = start2; k2 <= end2; k2++)
+                            for (var k = fromNum; k <= toNum; k++)
                             {
-                                result2 = k2.ToString();
+                                str = k.ToString();
 
                                 // Longer range names pad to three digits, and the rest pad to two.
                                 // Example: 7 becomes "007" or "07".
-                                if (k2 < 10)
+                                if (k < 10)
                                 {
-                                    result2 = "00"+k2.ToString();
+                                    str = "00"+k.ToString();
                                 }
-                                else if (k2 < 100)
+                                else if (k < 100)
                                 {
-                                    result2 = "0"+k2.ToString();
+                                    str = "0"+k.ToString();
                                 }
                             
-                                columns = wheelrotation.pattarange[i2].pattaPr + result2 + "    "+ wheelrotation.TmainLogic.multiplier.ToString();
+                                columns = wheelrotation.pattarange[i].pattaPr + str + "    "+ wheelrotation.TmainLogic.multiplier.ToString();
                                 tablePrint.AddCell(new PdfPCell(new Phrase(columns, fontPrint)));
                             }
                         }
                         else
                         {
-                            for (var k2 = start2; k2 <= end2; k2++)
+                            for (var k = fromNum; k <= toNum; k++)
                             {
-                                result2 = k2.ToString();
+                                str = k.ToString();
 
-                                if (k2 < 10)
+                                if (k < 10)
                                 {
-                                    UnityEngine.Debug.Log(k2);
-                                    result2 = "0" + k2.ToString();
+                                    UnityEngine.Debug.Log(k);
+                                    str = "0" + k.ToString();
                                 }
 
-                                columns = wheelrotation.pattarange[i2].pattaPr +result2 + "    "+ wheelrotation.TmainLogic.multiplier.ToString();
+                                columns = wheelrotation.pattarange[i].pattaPr +str + "    "+ wheelrotation.TmainLogic.multiplier.ToString();
                                 tablePrint.AddCell(new PdfPCell(new Phrase(columns, fontPrint)));
                             }
                         }
                     }
                 }
                 
-                for (var j2=0 ; j2 < (2); j2++)
+                for (var j=0 ; j < (2); j++)
                 {
                     tablePrint.AddCell(new PdfPCell(new Phrase("   ", fontPrint)));
                 }
