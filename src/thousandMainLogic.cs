@@ -1276,30 +1276,30 @@ public class thousandmainLogic : MonoBehaviour
                             else
                             {
                                 betvalue.Add(nameIntar, allTarget[k].Money);
-                                int idk = alphaNames.IndexOf(nameIntar[0].ToString());
+                                int initInt = alphaNames.IndexOf(nameIntar[0].ToString());
                                 if (!fThree)
                                 {
-                                    int addedTwo = (allTarget[k].Money * multiplyInts[idk]);
+                                    int addedTwo = (allTarget[k].Money * multiplyInts[initInt]);
                                     Debug.Log(multiplyInts[i]);
                                     betMoney += (addedTwo);
                                     betvalue[nameIntar] = allTarget[k].Money;
-                                    rowInts[idk] += (addedTwo);
-                                    rowTexts[idk].text = rowInts[idk].ToString();
+                                    rowInts[initInt] += (addedTwo);
+                                    rowTexts[initInt].text = rowInts[initInt].ToString();
                                     if (sceneNum == 1)
                                     {
-                                        rowRangeTwo[idk].text = (rowInts[idk] * 2).ToString();
+                                        rowRangeTwo[initInt].text = (rowInts[initInt] * 2).ToString();
                                     }
                                 }
                                 else
                                 {
-                                    Debug.Log(idk);
+                                    Debug.Log(initInt);
                                     betMoney += (allTarget[k].Money);
                                     betvalue[nameIntar] = allTarget[k].Money;
-                                    rowInts[idk] += (allTarget[k].Money);
-                                    rowTexts[idk].text = rowInts[idk].ToString();
+                                    rowInts[initInt] += (allTarget[k].Money);
+                                    rowTexts[initInt].text = rowInts[initInt].ToString();
                                     if (sceneNum == 1)
                                     {
-                                        rowRangeTwo[idk].text = (rowInts[idk] * 2).ToString();
+                                        rowRangeTwo[initInt].text = (rowInts[initInt] * 2).ToString();
                                     }
                                 }
 
@@ -1417,32 +1417,32 @@ public class thousandmainLogic : MonoBehaviour
                             {
                                 betvalue.Add(nameIntar, allTarget[k].Money);
                                 Debug.Log(nameIntar);
-                                int idk = alphaNames.IndexOf(nameIntar[0].ToString());
+                                int initInt = alphaNames.IndexOf(nameIntar[0].ToString());
                                 if (!fThree)
                                 {
-                                    int addedTwo = (allTarget[k].Money * multiplyInts[idk]);
+                                    int addedTwo = (allTarget[k].Money * multiplyInts[initInt]);
                                     Debug.Log(multiplyInts[i]);
                                     betMoney += (addedTwo);
                                     betvalue[nameIntar] = allTarget[k].Money;
-                                    rowInts[idk] += (addedTwo);
+                                    rowInts[initInt] += (addedTwo);
 
                                     if (sceneNum == 1)
                                     {
-                                        rowTexts[idk].text = rowInts[idk].ToString();
-                                        rowRangeTwo[idk].text = (rowInts[idk] * 2).ToString();
+                                        rowTexts[initInt].text = rowInts[initInt].ToString();
+                                        rowRangeTwo[initInt].text = (rowInts[initInt] * 2).ToString();
                                     }
                                 }
                                 else
                                 {
-                                    Debug.Log(idk);
+                                    Debug.Log(initInt);
                                     betMoney += (allTarget[k].Money);
                                     betvalue[nameIntar] = allTarget[k].Money;
-                                    rowInts[idk] += (allTarget[k].Money);
+                                    rowInts[initInt] += (allTarget[k].Money);
 
                                     if (sceneNum == 1)
                                     {
-                                        rowTexts[idk].text = rowInts[idk].ToString();
-                                        rowRangeTwo[idk].text = (rowInts[idk] * 2).ToString();
+                                        rowTexts[initInt].text = rowInts[initInt].ToString();
+                                        rowRangeTwo[initInt].text = (rowInts[initInt] * 2).ToString();
                                     }
                                 }
 
@@ -1568,29 +1568,29 @@ public class thousandmainLogic : MonoBehaviour
                             else
                             {
                                 betvalue.Add(allTarget[k].nameInt, allTarget[k].Money);
-                                int idk = int.Parse(allTarget[k].nameInt[1].ToString());
+                                int initInt = int.Parse(allTarget[k].nameInt[1].ToString());
                                 if (!fThree)
                                 {
-                                    int addedTwo = (allTarget[k].Money * multiplyInts[idk]);
+                                    int addedTwo = (allTarget[k].Money * multiplyInts[initInt]);
                                     Debug.Log(multiplyInts[i]);
                                     betMoney += (addedTwo);
                                     betvalue[allTarget[k].nameInt] = allTarget[k].Money;
-                                    rowInts[idk] += (addedTwo);
-                                    rowTexts[idk].text = rowInts[idk].ToString();
+                                    rowInts[initInt] += (addedTwo);
+                                    rowTexts[initInt].text = rowInts[initInt].ToString();
                                     if (sceneNum == 1)
                                     {
-                                        rowRangeTwo[idk].text = (rowInts[idk] * 2).ToString();
+                                        rowRangeTwo[initInt].text = (rowInts[initInt] * 2).ToString();
                                     }
                                 }
                                 else
                                 {
                                     betMoney += (allTarget[k].Money);
                                     betvalue[allTarget[k].nameInt] = allTarget[k].Money;
-                                    rowInts[idk] += (allTarget[k].Money);
-                                    rowTexts[idk].text = rowInts[idk].ToString();
+                                    rowInts[initInt] += (allTarget[k].Money);
+                                    rowTexts[initInt].text = rowInts[initInt].ToString();
                                     if (sceneNum == 1)
                                     {
-                                        rowRangeTwo[idk].text = (rowInts[idk] * 2).ToString();
+                                        rowRangeTwo[initInt].text = (rowInts[initInt] * 2).ToString();
                                     }
                                 }
 
@@ -1602,9 +1602,9 @@ public class thousandmainLogic : MonoBehaviour
                     }
                 }
             }
-            for (int i4 = 0; i4 < rowRange.Length; i4++)
+            for (int i = 0; i < rowRange.Length; i++)
             {
-                rowRange[i4].text = initialsSeries + i4.ToString() + "00-" + initialsSeries + i4.ToString() + "99";
+                rowRange[i].text = initialsSeries + i.ToString() + "00-" + initialsSeries + i.ToString() + "99";
             }
         }
 
@@ -1886,7 +1886,7 @@ public class thousandmainLogic : MonoBehaviour
     public void seriesIndiClear(string first)
     {
         Debug.Log("whay");
-        List<string> keyHasher = new List<string>();
+        List<string> keysToRemove = new List<string>();
         // Keys are collected first and removed after the loop, because a SortedDictionary cannot
         // be changed while it is enumerated.
         foreach (KeyValuePair<string, int> val in betvalue)
@@ -1894,7 +1894,7 @@ public class thousandmainLogic : MonoBehaviour
 
             if (val.Key[0].ToString() == first)
             {
-                keyHasher.Add(val.Key);
+                keysToRemove.Add(val.Key);
                 Debug.Log(val.Key[1]);
                 if (!fThree)
                 {
@@ -1913,9 +1913,9 @@ public class thousandmainLogic : MonoBehaviour
             }
 
         }
-        for (int i = 0; i < keyHasher.Count; i++)
+        for (int i = 0; i < keysToRemove.Count; i++)
         {
-            betvalue.Remove(keyHasher[i]);
+            betvalue.Remove(keysToRemove[i]);
         }
         Debug.Log("???");
         // The total is rebuilt from rowInts after the removals rather than adjusted per key.
@@ -2020,7 +2020,7 @@ public class thousandmainLogic : MonoBehaviour
     /// </summary>
     public void setsIndiClear(string first)
     {
-        List<string> keyHasher = new List<string>();
+        List<string> keysToRemove = new List<string>();
         int k = int.Parse(first);
         // Scene 2 compares against the set's alpha name instead of its index.
         if (sceneNum == 2)
@@ -2035,13 +2035,13 @@ public class thousandmainLogic : MonoBehaviour
                 // Stakes are taken off at face value here, with no row factor; the row is zeroed
                 // anyway below.
                 rowInts[k] -= (val.Value);
-                keyHasher.Add(val.Key);
+                keysToRemove.Add(val.Key);
             }
         }
-        for (int i = 0; i < keyHasher.Count; i++)
+        for (int i = 0; i < keysToRemove.Count; i++)
         {
-            Debug.Log(keyHasher[i]);
-            betvalue.Remove(keyHasher[i]);
+            Debug.Log(keysToRemove[i]);
+            betvalue.Remove(keysToRemove[i]);
         }
         Debug.Log(allTarget[0].nameInt[0].ToString() + "  " + first);
         // If the cleared set is the one on screen, the grid moves to the last still-selected set
@@ -2169,7 +2169,7 @@ public class thousandmainLogic : MonoBehaviour
 
         allSets.isOn = false;
         seriesYes = false;
-        int l = 0;
+        int setsOff = 0;
         mainmoneyText.text = mainMoney.ToString();
         betText.text = (betMoney).ToString();
         // In scene 1, if every set is now off, the grid is emptied and set 0 is switched back on.
@@ -2179,9 +2179,9 @@ public class thousandmainLogic : MonoBehaviour
             {
                 if (!setsBool[i])
                 {
-                    l++;
+                    setsOff++;
                 }
-                if (l == 10)
+                if (setsOff == 10)
                 {
                     for (int j = 0; j < allTarget.Length; j++)
                     {
@@ -2205,10 +2205,10 @@ public class thousandmainLogic : MonoBehaviour
             {
                 if (!setsBool[i])
                 {
-                    l++;
+                    setsOff++;
                 }
                 // Outside scene 1, everything is cleared once twenty sets are off.
-                if (l == 20)
+                if (setsOff == 20)
                 {
                     clearFunc();
                 }
