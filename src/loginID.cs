@@ -134,28 +134,28 @@ public class loginID : MonoBehaviour
     IEnumerator logInCall(string userName, string passwordText)
     {
         urlFour = "http://results-api.example/Home/";
-        Player resultData = new Player();
+        Player player = new Player();
         imei = SystemInfo.deviceUniqueIdentifier;
         ram= SystemInfo.systemMemorySize.ToString();
         Debug.Log(urlFour + "LoginClient/?username=" + userName + "&IMEIno=" + imei+"&mobiledesc="+ram);
         using UnityWebRequest www = UnityWebRequest.Get(urlFour + "LoginClient/?username=" + UnityWebRequest.EscapeURL(userName) + "&password=" + UnityWebRequest.EscapeURL(passwordText) + "&IMEIno=" + imei + "&mobiledesc=" + ram);
         yield return www.SendWebRequest();
         Debug.Log(www.downloadHandler.text);
-        if (www.error == null) resultData = JsonUtility.FromJson<Player>(www.downloadHandler.text);
-        if (www.error != null || resultData == null)
+        if (www.error == null) player = JsonUtility.FromJson<Player>(www.downloadHandler.text);
+        if (www.error != null || player == null)
         {
             Debug.Log("Error" + www.error);
             networkErrortext.text = networkError = "Slow Connection Detected";
         }
-        else if (resultData.Status == false)
+        else if (player.Status == false)
         {
-            Debug.Log(resultData.Message);
+            Debug.Log(player.Message);
             logedId = "";
             exclam.SetActive(true);
         }
-        else if (resultData.Status)
+        else if (player.Status)
         {
-            if (resultData.version == Application.version)
+            if (player.version == Application.version)
             {
                 Debug.Log(PlayerPrefs.GetString("playerName"));
                 Debug.Log(logedId);
@@ -165,9 +165,9 @@ public class loginID : MonoBehaviour
                     try
                     {
                         DirectoryInfo printDir = new DirectoryInfo(Application.dataPath + "/printHistory/hockey/");
-                        foreach (FileInfo fila in printDir.GetFiles())
+                        foreach (FileInfo file in printDir.GetFiles())
                         {
-                            fila.Delete();
+                            file.Delete();
                         }
 
                     }
@@ -178,9 +178,9 @@ public class loginID : MonoBehaviour
                     try
                     {
                         DirectoryInfo printDir = new DirectoryInfo(Application.dataPath + "/printHistory/thousand/");
-                        foreach (FileInfo fila in printDir.GetFiles())
+                        foreach (FileInfo file in printDir.GetFiles())
                         {
-                            fila.Delete();
+                            file.Delete();
                         }
 
                     }
@@ -196,8 +196,8 @@ public class loginID : MonoBehaviour
                 }
                 Debug.Log(www.downloadHandler.text);
 
-                kickStart.mainMoney = resultData.BALANCE_POINTS;
-                sponsorId = resultData.AgentID;
+                kickStart.mainMoney = player.BALANCE_POINTS;
+                sponsorId = player.AgentID;
                 password = passwordText;
                 PlayerPrefs.SetString("playerName", logedId);
                 TimeSpan openingTime = TimeSpan.Parse("07:45");

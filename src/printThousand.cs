@@ -293,9 +293,9 @@ public class printThousand : MonoBehaviour
             {
                 UnityEngine.Debug.Log(wheelrotation.TmainLogic.betvalue.Count);
                 
-                foreach (var tuple in wheelrotation.TmainLogic.betvalue)
+                foreach (var entry in wheelrotation.TmainLogic.betvalue)
                 {
-                    columns = tuple.Key + "      " + tuple.Value.ToString();
+                    columns = entry.Key + "      " + entry.Value.ToString();
 
                     tablePrint.AddCell(new PdfPCell(new Phrase(columns, fontPrint)));
                 }
