@@ -125,7 +125,8 @@ public sealed class Server : IDisposable
         {
             HttpListenerContext context;
             try { context = listener.GetContext(); } catch { return; }
-            ThreadPool.QueueUserWorkItem(_ => Answer(context));
+            // A request still open when the server stops has no one left to answer.
+            ThreadPool.QueueUserWorkItem(_ => { try { Answer(context); } catch (ObjectDisposedException) { } catch (HttpListenerException) { } });
         }
     }
 
